@@ -158,7 +158,7 @@ namespace TEST_DALI
 
 		private void InitializeComponent()
 		{
-			global::System.ComponentModel.ComponentResourceManager componentResourceManager = new global::System.ComponentModel.ComponentResourceManager(typeof(TEST_DALI.Setup));
+			global::System.ComponentModel.ComponentResourceManager componentResourceManager = new global::System.ComponentModel.ComponentResourceManager(typeof(global::TEST_DALI.Setup));
 			textnumdev = new global::System.Windows.Forms.TextBox();
 			label10 = new global::System.Windows.Forms.Label();
 			textBox_IP_PORT_2 = new global::System.Windows.Forms.TextBox();

@@ -566,7 +566,7 @@ namespace TEST_DALI
             load_nodes("NODES.TXT");
             load_serials_port();
 
-            Update_LAN = new Update_LAN();
+            Update_LAN = new Update_LANF();
 
             compara = new compara();
             

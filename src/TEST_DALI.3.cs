@@ -1096,6 +1096,9 @@ namespace TEST_DALI {
 
         private void testDevicepanelToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            Test.panelSCI.Visible = true;
+            Test.panel_calmetro.Visible = true;
+            testToolStripMenuItem_Click(sender, e);
         }
 
         private void button12_Click_1(object sender, EventArgs e)
@@ -1135,7 +1138,9 @@ namespace TEST_DALI {
 
         private void tESTPresenzeToolStripMenuItem_Click(object sender, EventArgs e)
         {
-
+            compara.mostra(diag_letta, dim_Dev, compara.numdevices);
+            compara.Show();
+            compara.BringToFront();
         }
 
         private void testToolStripMenuItem_Click(object sender, EventArgs e)

@@ -102,7 +102,7 @@ namespace TEST_DALI
                 // Disconnecting also clears the log.
                 Rbox.Text = "";
             stop = true;
-            buttonconnect.Text = "Connect";
+            buttonconnect.Text = "connect";
             }
         }
        

@@ -813,7 +813,7 @@ namespace TEST_DALI
       private void InitializeComponent()
       {
           System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
-          System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(TEST_DALI.Test_Sniffer));
+          System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(global::TEST_DALI.Test_Sniffer));
           this.DGV = new System.Windows.Forms.DataGridView();
           this.NUM = new System.Windows.Forms.DataGridViewTextBoxColumn();
           this.TYPE = new System.Windows.Forms.DataGridViewTextBoxColumn();
