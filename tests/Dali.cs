@@ -1,0 +1,88 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace TEST_DALI.Tests
+{
+    /// <summary>
+    /// Starts the gateway stand-in and the console as the program does, and reaches the
+    /// console's private members by name.
+    /// </summary>
+    static class Dali
+    {
+        public static string Dir { get { return AppDomain.CurrentDomain.BaseDirectory; } }
+
+        public static Process Gateway(params string[] extra)
+        {
+            ProcessStartInfo psi = new ProcessStartInfo("mono", "GatewayStandIn.exe --population population.txt " + string.Join(" ", extra));
+            psi.WorkingDirectory = Dir;
+            psi.UseShellExecute = false;
+            psi.RedirectStandardInput = true;
+            psi.RedirectStandardOutput = true;
+            Process p = Process.Start(psi);
+            p.StandardOutput.ReadLine();
+            return p;
+        }
+
+        public static void Stop(Process gateway)
+        {
+            if (!gateway.HasExited)
+                gateway.Kill();
+            gateway.WaitForExit();
+        }
+
+        /// <summary>
+        /// A console whose DALI.CNY points at the stand-in; Load runs on Show.
+        /// </summary>
+        public static global::TEST_DALI.TEST_DALI Console(string settings = "127.0.0.2\n10001\n10000\n")
+        {
+            Environment.CurrentDirectory = Dir;
+            File.WriteAllText("DALI.CNY", settings);
+            global::TEST_DALI.TEST_DALI f = new global::TEST_DALI.TEST_DALI();
+            f.Show();
+            Application.DoEvents();
+            return f;
+        }
+
+        public static T Get<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+        }
+
+        public static void Set(object o, string name, object value)
+        {
+            o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(o, value);
+        }
+
+        public static object Call(object o, string name, params object[] args)
+        {
+            MethodInfo m = o.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                .First(x => x.Name == name && x.GetParameters().Length == args.Length);
+            try
+            {
+                return m.Invoke(o, args);
+            }
+            catch (TargetInvocationException e)
+            {
+                throw e.InnerException;
+            }
+        }
+
+        public static void Click(object o, string handler)
+        {
+            Call(o, handler, null, EventArgs.Empty);
+        }
+
+        public static string Feedback(object f)
+        {
+            return Get<TextBox>(f, "testo_da_mostrare").Text;
+        }
+    }
+}
