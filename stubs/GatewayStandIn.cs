@@ -253,7 +253,7 @@ namespace GatewayStandIn
                 u.address = Enumerable.Range(0, 64).First(n => !units.Any(o => o.address == n));
                 searchFound++;
             }
-            searchEnd = DateTime.Now.AddSeconds(2);
+            searchEnd = DateTime.Now.AddSeconds(1);
             return "SEARCHING";
         }
 

@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -78,6 +77,44 @@ namespace TEST_DALI.Tests
         public static void Click(object o, string handler)
         {
             Call(o, handler, null, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Runs action and, when it opens a modal dialog, clicks the dialog's button named button.
+        /// </summary>
+        public static void Answer(string button, Action action)
+        {
+            System.Windows.Forms.Timer clicker = new System.Windows.Forms.Timer();
+            clicker.Interval = 200;
+            clicker.Tick += (s, e) =>
+            {
+                foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
+                    foreach (Button b in open.Controls.OfType<Button>())
+                        if (open.Modal && b.Text.Replace("&", "") == button)
+                        {
+                            clicker.Stop();
+                            b.PerformClick();
+                            return;
+                        }
+            };
+            clicker.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                clicker.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// The gateway's status text, read by the console as HELP does.
+        /// </summary>
+        public static string Status(object f)
+        {
+            Call(f, "read_status");
+            return Feedback(f);
         }
 
         public static string Feedback(object f)
