@@ -1028,8 +1028,7 @@ namespace TEST_DALI {
             {
                 if ((diag_letta[dim_Dev * i] != 0 || diag_letta[dim_Dev * i+1] != 0) || diag_letta[dim_Dev * i+3] != 0) 
                 {
-                    device_selezionato = i;
-                    mostra_dati_per_device();
+                    show_device_data("DEVICE" + i.ToString());
                     Refresh();
                     set_all_for_device(i);
                 }

@@ -80,9 +80,10 @@ namespace TEST_DALI.Tests
         }
 
         /// <summary>
-        /// Runs action and, when it opens a modal dialog, clicks the dialog's button named button.
+        /// Runs action and, when it opens a modal dialog, clicks the dialog's button named button,
+        /// after typing fileName, when given, into a file dialog's name box.
         /// </summary>
-        public static void Answer(string button, Action action)
+        public static void Answer(string button, Action action, string fileName = null)
         {
             System.Windows.Forms.Timer clicker = new System.Windows.Forms.Timer();
             clicker.Interval = 200;
@@ -93,6 +94,8 @@ namespace TEST_DALI.Tests
                         if (open.Modal && b.Text.Replace("&", "") == button)
                         {
                             clicker.Stop();
+                            if (fileName != null)
+                                open.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = fileName;
                             b.PerformClick();
                             return;
                         }
