@@ -239,7 +239,8 @@ namespace GatewayStandIn
         string Status()
         {
             return "MODE=" + mode + " POLLING=" + polling + " IP=" + boardIp + " MASK=" + mask + " GATEWAY=" + gateway +
-                " MAC=" + mac + " FIRMWARE SIZE=" + programmedSize + " SUM=" + programmedSum;
+                " MAC=" + mac + " FIRMWARE SIZE=" + programmedSize + " SUM=" + programmedSum +
+                " WEB BYTES=" + flash.Keys.Count(k => k >= 0x0C0000) + " SUM=" + flash.Where(p => p.Key >= 0x0C0000).Sum(p => p.Value);
         }
 
         // Full: every unit renumbered from 0; partial: units without an address get the free ones.

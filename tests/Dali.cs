@@ -80,7 +80,7 @@ namespace TEST_DALI.Tests
         }
 
         /// <summary>
-        /// Runs action and, when it opens a modal dialog, clicks the dialog's button named button,
+        /// Runs action and, whenever it opens a modal dialog, clicks the dialog's button named button,
         /// after typing fileName, when given, into a file dialog's name box.
         /// </summary>
         public static void Answer(string button, Action action, string fileName = null)
@@ -93,7 +93,6 @@ namespace TEST_DALI.Tests
                     foreach (Button b in open.Controls.OfType<Button>())
                         if (open.Modal && b.Text.Replace("&", "") == button)
                         {
-                            clicker.Stop();
                             if (fileName != null)
                                 open.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = fileName;
                             b.PerformClick();
