@@ -120,7 +120,7 @@ namespace GatewayStandIn
 
         void Start(string serial)
         {
-            Serve(Bind(DevicePort), (data, from) => Encoding.ASCII.GetBytes(TextCommand(Encoding.ASCII.GetString(data), from)), true);
+            Serve(Bind(DevicePort), (data, from) => { string r = TextCommand(Encoding.ASCII.GetString(data), from); return r == null ? null : Encoding.ASCII.GetBytes(r); }, true);
             consoleSocket = Bind(ConsolePort);
             Serve(consoleSocket, (data, from) => Encoding.ASCII.GetBytes(Frame(data)), false);
             Serve(Bind(BootPort), (data, from) => { string r = BootCommand(Encoding.ASCII.GetString(data)); return r == null ? null : Encoding.ASCII.GetBytes(r); }, false);
@@ -136,16 +136,23 @@ namespace GatewayStandIn
                 {
                     IPEndPoint from = new IPEndPoint(IPAddress.Any, 0);
                     byte[] data = u.Receive(ref from);
-                    byte[] reply;
+                    byte[] reply = null;
                     lock (this)
                     {
                         string text = Encoding.ASCII.GetString(data);
-                        if (binaryInfo && text.StartsWith("DALI_INFO="))
-                            reply = Info();
-                        else if (binaryInfo && text.StartsWith("DALI_SCEN="))
-                            reply = Scenes();
-                        else
-                            reply = handler(data, from);
+                        try
+                        {
+                            if (binaryInfo && text.StartsWith("DALI_INFO="))
+                                reply = Info();
+                            else if (binaryInfo && text.StartsWith("DALI_SCEN="))
+                                reply = Scenes();
+                            else
+                                reply = handler(data, from);
+                        }
+                        catch (Exception e)
+                        {
+                            Console.WriteLine("request not understood: " + e.Message);
+                        }
                     }
                     if (reply != null)
                         u.Send(reply, reply.Length, from);
