@@ -226,7 +226,7 @@ namespace TEST_DALI.Tests
 
             Dali.Answer("Yes", () => Dali.Click(f, "searchremoteToolStripMenuItem_Click"));
             Assert.True(Dali.Get<bool>(f, "ricercaincorso"));
-            Assert.Equal(0, Control<TreeView>("DeviceView").Nodes[0].Nodes[0].Nodes.Count);
+            Assert.Empty(Control<TreeView>("DeviceView").Nodes[0].Nodes[0].Nodes);
             Dali.Click(f, "timer3_Tick");
             Assert.Equal(Color.Orange, menu.ForeColor);
             Thread.Sleep(1200);

@@ -187,7 +187,7 @@ namespace TEST_DALI.Tests
                 Assert.False(Dali.Get<bool>(f, "trovato_"));
                 Dali.Click(f, "button4_Click_1");
                 Assert.Contains("NO ANSWER", Dali.Feedback(f));
-                Assert.Equal(0, Dali.Get<TreeView>(f, "DeviceView").Nodes[0].Nodes[0].Nodes.Count);
+                Assert.Empty(Dali.Get<TreeView>(f, "DeviceView").Nodes[0].Nodes[0].Nodes);
             }
             finally
             {
