@@ -30,7 +30,7 @@ namespace TEST_DALI
 
         byte[] diag_letta = new byte[dim_Dev * 128];
         byte[] scene_letta = new byte[64 * 16];
-        byte[] buff_dali = new byte[64];
+        byte[] buff_dali = new byte[1024];
         string[] straux = new string[256];
         string[] status = new string[100];
         string[] arcval = new string[100];

@@ -7,21 +7,13 @@ using Xunit;
 
 namespace TEST_DALI.Tests
 {
-    public class BusTests : IDisposable
+    public class BusTests : WithConsole
     {
-        readonly System.Diagnostics.Process gateway = Dali.Gateway();
-        readonly global::TEST_DALI.TEST_DALI f = Dali.Console();
         readonly Setup setup;
 
         public BusTests()
         {
             setup = Dali.Get<Setup>(f, "Setup");
-        }
-
-        public void Dispose()
-        {
-            f.Close();
-            Dali.Stop(gateway);
         }
 
         T Control<T>(string name)
@@ -32,12 +24,6 @@ namespace TEST_DALI.Tests
         void Send(string entry, string parameter = "00")
         {
             Dali.Call(f, "send_command_DALI_1", entry, parameter);
-        }
-
-        int Query(byte command)
-        {
-            Dali.Call(f, "write_command", command);
-            return Dali.Get<bool>(f, "trovato_") ? Dali.Get<byte>(f, "risultato") : -1;
         }
 
         string Ballast(int device)

@@ -124,4 +124,28 @@ namespace TEST_DALI.Tests
             return Get<TextBox>(f, "testo_da_mostrare").Text;
         }
     }
+
+    /// <summary>
+    /// A test with the gateway stand-in running and the console started against it.
+    /// </summary>
+    public abstract class WithConsole : IDisposable
+    {
+        protected readonly Process gateway = Dali.Gateway();
+        protected readonly global::TEST_DALI.TEST_DALI f = Dali.Console();
+
+        public virtual void Dispose()
+        {
+            f.Close();
+            Dali.Stop(gateway);
+        }
+
+        /// <summary>
+        /// The answer to a DALI-1 query sent to the selection, -1 when none came.
+        /// </summary>
+        protected int Query(byte command)
+        {
+            Dali.Call(f, "write_command", command);
+            return Dali.Get<bool>(f, "trovato_") ? Dali.Get<byte>(f, "risultato") : -1;
+        }
+    }
 }

@@ -6,23 +6,14 @@ using Xunit;
 
 namespace TEST_DALI.Tests
 {
-    public class FileTests : IDisposable
+    public class FileTests : WithConsole
     {
-        readonly System.Diagnostics.Process gateway = Dali.Gateway();
-        readonly global::TEST_DALI.TEST_DALI f = Dali.Console();
         readonly string saved = Path.Combine(Dali.Dir, "saved.txt");
 
-        public void Dispose()
+        public override void Dispose()
         {
-            f.Close();
-            Dali.Stop(gateway);
+            base.Dispose();
             File.Delete(saved);
-        }
-
-        int Query(byte command)
-        {
-            Dali.Call(f, "write_command", command);
-            return Dali.Get<bool>(f, "trovato_") ? Dali.Get<byte>(f, "risultato") : -1;
         }
 
         void Value(string box, string handler, string value)

@@ -8,10 +8,8 @@ using Xunit;
 
 namespace TEST_DALI.Tests
 {
-    public class TestWindowTests : IDisposable
+    public class TestWindowTests : WithConsole
     {
-        readonly System.Diagnostics.Process gateway = Dali.Gateway();
-        readonly global::TEST_DALI.TEST_DALI f = Dali.Console();
         readonly Test test;
 
         public TestWindowTests()
@@ -19,10 +17,9 @@ namespace TEST_DALI.Tests
             test = Dali.Get<Test>(f, "Test");
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
-            f.Close();
-            Dali.Stop(gateway);
+            base.Dispose();
             File.Delete(Path.Combine(Dali.Dir, "PRESENZE.TXT"));
         }
 

@@ -6,16 +6,8 @@ using Xunit;
 
 namespace TEST_DALI.Tests
 {
-    public class TreeTests : IDisposable
+    public class TreeTests : WithConsole
     {
-        readonly System.Diagnostics.Process gateway = Dali.Gateway();
-        readonly global::TEST_DALI.TEST_DALI f = Dali.Console();
-
-        public void Dispose()
-        {
-            f.Close();
-            Dali.Stop(gateway);
-        }
 
         string[] Children(int branch)
         {
