@@ -55,7 +55,7 @@ namespace TEST_DALI
         bool enable_refresh = true, enable_first = true, alto, ricercaincorso, enable_compare;
         byte risultato, incre_;
         int load_data, attesaperrescan;
-        string da_mostrare = "", IP_ADD = "", buttonconnect_old = "", nodo_Selezionato = "DALINET";
+        string da_mostrare = "", IP_ADD = "", buttonconnect_old = "connect", nodo_Selezionato = "DALINET";
 
         public TEST_DALI()
         {

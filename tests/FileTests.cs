@@ -33,6 +33,8 @@ namespace TEST_DALI.Tests
             Dali.Call(f, "write_command", (byte)0x64);
             Dali.Call(f, "write_ON_SCENE", (byte)2, (byte)70);
             Dali.Click(f, "button4_Click_1");
+            Dali.Answer("Cancel", () => Dali.Click(f, "saveOnFileToolStripMenuItem1_Click"));
+            Assert.False(File.Exists(saved));
             Dali.Answer("Save", () => Dali.Click(f, "saveOnFileToolStripMenuItem1_Click"), saved);
             Assert.Equal(File.ReadAllText("NET.TXT"), File.ReadAllText(saved));
 

@@ -33,6 +33,7 @@ namespace TEST_DALI.Tests
                 Assert.StartsWith("XX 00 FE", dali2.First());
 
                 Dali.Click(f, "timer1_Tick");
+                Assert.Equal("MODE=F_SCAN1", Dali.Feedback(f));
                 Dali.Call(f, "read_status");
                 Assert.StartsWith("MODE=F_SCAN1 ", Dali.Feedback(f));
             }
