@@ -108,11 +108,11 @@ namespace TEST_DALI
             string risposta = "--------";
             if (Setup.radioseriale.Checked)
             {
-                SerialPort seriale = new SerialPort(Setup.serport1.Text);
+                SerialPort seriale = null;
                 try
                 {
-                    seriale.BaudRate = Convert.ToInt32(Setup.speedport1.Text);
-                    seriale.Parity = (Parity)Enum.Parse(typeof(Parity), Setup.combo_parity.Text, true);
+                    seriale = new SerialPort(Setup.serport1.Text, Convert.ToInt32(Setup.speedport1.Text),
+                        (Parity)Enum.Parse(typeof(Parity), Setup.combo_parity.Text, true));
                     seriale.ReadTimeout = 1000;
                     seriale.Open();
                     seriale.Write(buff, 0, num);
@@ -123,7 +123,8 @@ namespace TEST_DALI
                 }
                 finally
                 {
-                    seriale.Close();
+                    if (seriale != null)
+                        seriale.Close();
                 }
                 return risposta;
             }

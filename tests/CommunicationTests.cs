@@ -187,6 +187,10 @@ namespace TEST_DALI.Tests
                 Assert.False(Dali.Get<bool>(f, "trovato_"));
                 Dali.Click(f, "button4_Click_1");
                 Assert.Contains("NO ANSWER", Dali.Feedback(f));
+                Setup setup = Dali.Get<Setup>(f, "Setup");
+                setup.radioseriale.Checked = true;
+                Dali.Call(f, "send_command_DALI_1", "A0 Returns the current light level as XX", "00");
+                Assert.False(Dali.Get<bool>(f, "trovato_"));
                 Assert.Empty(Dali.Get<TreeView>(f, "DeviceView").Nodes[0].Nodes[0].Nodes);
             }
             finally

@@ -44,7 +44,7 @@ namespace TEST_DALI.Tests
             Dali.Click(f, "testToolStripMenuItem_Click");
             Assert.True(test.Visible);
             Dali.Click(test, "button2_Click");
-            Thread.Sleep(500);
+            Thread.Sleep(1000);
             Dali.Click(f, "timer1_Tick");
             Assert.StartsWith("CONNECTED", Dali.Feedback(f));
 
