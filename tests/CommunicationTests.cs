@@ -42,7 +42,7 @@ namespace TEST_DALI.Tests
         [Fact]
         public void A_DALI1_query_to_a_device_is_answered_over_the_serial_line()
         {
-            Process cable = Process.Start("socat", "pty,raw,echo=0,link=/tmp/dali-gateway pty,raw,echo=0,link=/tmp/dali-console");
+            Process cable = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=/tmp/dali-gateway pty,raw,echo=0,link=/tmp/dali-console") { UseShellExecute = false });
             for (int i = 0; i < 50 && !(File.Exists("/tmp/dali-gateway") && File.Exists("/tmp/dali-console")); i++)
                 Thread.Sleep(100);
             var gateway = Dali.Gateway("--serial", "/tmp/dali-gateway");
