@@ -73,14 +73,10 @@ namespace TEST_DALI
         /// </summary>
         private void read_generico(string str, ushort port, int delay, bool display)
         {
-            MyUdpClient udp = new MyUdpClient();
             try
             {
-                udp.Client.ReceiveTimeout = delay;
                 byte[] richiesta = Encoding.ASCII.GetBytes(str);
-                udp.Send(richiesta, richiesta.Length, Setup.textBox_IP_ADD.Text, port);
-                IPEndPoint sorgente = new IPEndPoint(IPAddress.Any, 0);
-                byte[] ricevuti = udp.Receive(ref sorgente);
+                byte[] ricevuti = scambio_udp(richiesta, richiesta.Length, port, delay);
                 if (str == "DALI_INFO=")
                     Array.Copy(ricevuti, diag_letta, Math.Min(ricevuti.Length, diag_letta.Length));
                 else if (str == "DALI_SCEN=")
@@ -92,6 +88,22 @@ namespace TEST_DALI
             {
                 if (display)
                     testo_da_mostrare.Text = str + " --------  NO ANSWER";
+            }
+        }
+
+        /// <summary>
+        /// Sends the first num bytes of dati by UDP to the gateway's IP and port from an ephemeral
+        /// port and returns the one reply; throws when none comes within delay ms.
+        /// </summary>
+        private byte[] scambio_udp(byte[] dati, int num, ushort port, int delay)
+        {
+            MyUdpClient udp = new MyUdpClient();
+            try
+            {
+                udp.Client.ReceiveTimeout = delay;
+                udp.Send(dati, num, Setup.textBox_IP_ADD.Text, port);
+                IPEndPoint sorgente = new IPEndPoint(IPAddress.Any, 0);
+                return udp.Receive(ref sorgente);
             }
             finally
             {
@@ -128,21 +140,12 @@ namespace TEST_DALI
                 }
                 return risposta;
             }
-            MyUdpClient udp = new MyUdpClient();
             try
             {
-                udp.Client.ReceiveTimeout = 1000;
-                udp.Send(buff, num, Setup.textBox_IP_ADD.Text, port);
-                IPEndPoint sorgente = new IPEndPoint(IPAddress.Any, 0);
-                byte[] ricevuti = udp.Receive(ref sorgente);
-                risposta = Encoding.ASCII.GetString(ricevuti);
+                risposta = Encoding.ASCII.GetString(scambio_udp(buff, num, port, 1000));
             }
             catch (Exception)
             {
-            }
-            finally
-            {
-                udp.Close();
             }
             return risposta;
         }
