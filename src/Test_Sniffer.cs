@@ -110,6 +110,7 @@ namespace TEST_DALI
 
 
         public bool stop=true;
+        Thread thp;
         public bool esegui_comando=false;
         uint num_event_errived=0;
         System.Drawing.Color colore = System.Drawing.Color.Red;
@@ -123,14 +124,23 @@ namespace TEST_DALI
 			string str;
 			byte enables=0;
 
-				// Clear stop first. connect_disconnect reads stop to choose between connect and
-				// disconnect.
-				stop =false;
 				Thread.Sleep(2000);
 				// Binds the same local port number as the gateway's port. Connect sets the default
-				// destination, so Send needs no endpoint.
-				UdpClient udpClient = new UdpClient(port);
+				// destination, so Send needs no endpoint. If either fails, the monitor is left
+				// disconnected.
+				UdpClient udpClient = null;
+				try
+				{
+				udpClient = new UdpClient(port);
 				udpClient.Connect(IPaddress, port);
+				}
+				catch
+				{
+					if (udpClient != null) udpClient.Close();
+					stop = true;
+					connesso = false;
+					return;
+				}
     	 	
                 Byte[] sendBytes;
                 var utf8 = new System.Text.UTF8Encoding();
@@ -149,7 +159,8 @@ namespace TEST_DALI
 
 						IPEndPoint RemoteIpEndPoint = new IPEndPoint(IPAddress.Any, 0);
 
-						while(!stop)
+						// A worker that a newer connect has replaced stops too.
+						while(!stop && thp == Thread.CurrentThread)
 						{
 							// With a 100 ms timeout, Receive throws instead of blocking, so a
 							// disconnect is noticed within about 100 ms. The empty catch absorbs
@@ -181,15 +192,17 @@ namespace TEST_DALI
 		}
 
 		/// <summary>
-		/// stop doubles as the connection state. Disconnect only raises the flag, and the thread
-		/// finishes on its own within one receive timeout.
+		/// stop doubles as the connection state, and is cleared before the thread starts, so a
+		/// second click disconnects. Disconnect only raises the flag, and the thread finishes on
+		/// its own within one receive timeout.
 		/// </summary>
 		private void connect_disconnect()
 		{
 
 			if (stop == true)
 			{
-					Thread thp = new Thread(thr);
+					stop = false;
+					thp = new Thread(thr);
           thp.Start();
           connesso=true;
           
@@ -394,6 +407,7 @@ namespace TEST_DALI
                             /////////////////////////////////  NORMAL POWER ARC //////////////
                             else if (((val & 0x8100) == 0) && DALI1_COMMAND.Checked) // normal arc
                             {
+                                valida=true;
 
                                 // Bits 9-14 are the short address, 0-63, and the low byte is the
                                 // level. For example, 0x0A7F gives DEVICE=05 and PWR=7F.
@@ -406,6 +420,7 @@ namespace TEST_DALI
                              /////////////////////////////////  GROUP POWER ARC //////////////
                             else if (((val & 0xE100) == 0x8000) && DALI1_COMMAND.Checked)
                             {
+                                valida=true;
 
                                 // Bits 13 and 14 are zero in this pattern, so the group number is
                                 // 0-15.
@@ -418,6 +433,7 @@ namespace TEST_DALI
                             /////////////////////////////////  BROADCAST POWER ARC //////////////
                             else if (((val & 0xFD00) == 0xFC00) && DALI1_COMMAND.Checked)
                             {
+                                valida=true;
 
                                 // Matches high byte 0xFC or 0xFE, because bit 9 is not part of the
                                 // mask.
@@ -430,6 +446,7 @@ namespace TEST_DALI
                             /////////////////////////////////  BROADCAST POWER ARC //////////////
                             else if (((val & 0xFF00) == 0xFE00) && DALI1_COMMAND.Checked)
                             {
+                                valida=true;
 
                                 n_bit = (val & 0x7E00) >> 9;
                                 data = val & 0xFF;
@@ -532,7 +549,7 @@ namespace TEST_DALI
                                 }
                             }
                             /////////////////////////////////  BROADCAST COMMAND ARC //////////////
-                            else if (((val & 0xFD00) == 0x100) && DALI1_COMMAND.Checked)
+                            else if (((val & 0xFD00) == 0xFD00) && DALI1_COMMAND.Checked)
                             {
                                 
                                 valida=true;
@@ -679,9 +696,9 @@ namespace TEST_DALI
                         {
                             valida=true;
 
-                            n_bit = (val & 0x7E0000) >> 9;
+                            n_bit = (val & 0x7E0000) >> 17;
                             
-                            data = val & 0xFF;
+                            data = val & 0x3FF;
 
                             str2 =n_bit.ToString("D2");
                             str4 = "DATA=" + data.ToString("X2");
