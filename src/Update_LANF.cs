@@ -107,7 +107,8 @@ namespace TEST_DALI
                     IPEndPoint sd1 = new IPEndPoint(test1, port); 
                     socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Broadcast, 1);
                     socket.Bind(new IPEndPoint(IPAddress.Any, port));
-                    socket.Send(sendBytes, 0, 12, SocketFlags.DontRoute);
+                    socket.SendTo(sendBytes, 0, sendBytes.Length, SocketFlags.DontRoute, sd1);
+                    socket.Close();
 
 					// Invio il comando
 
@@ -116,7 +117,6 @@ namespace TEST_DALI
                     udpSend.EnableBroadcast = true;
                     udpSend.Client.ReceiveTimeout = delay;
                     udpSend.Send(sendBytes, sendBytes.Length, Remote);
-                    udpSend.Close();
 					
 					// Leggo gli eventuali join
                         
@@ -376,6 +376,9 @@ namespace TEST_DALI
             {
                 int numerobyte = 0;                
                 String str = "";
+                // The file is closed even when a block cannot be sent.
+                try
+                {
                 for (c = 0; c < filescount; c++)
                 {
 
@@ -435,8 +438,11 @@ namespace TEST_DALI
 						numerobyte = 0;
 					}
 
-			    
+                }
+                finally
+                {
 				inputfile.Close();
+                }
 
 				if(ritorno == 0)
 				{
@@ -508,6 +514,9 @@ namespace TEST_DALI
             {
                 int numerobyte = 0;                
                 String str = "";
+                // The file is closed even when a block cannot be sent.
+                try
+                {
                 for (c = 0; c < filescount; c++)
                 {
                     numero = rinputfile.ReadByte();
@@ -553,8 +562,11 @@ namespace TEST_DALI
 						numerobyte = 0;
 					}
 
-			    
+                }
+                finally
+                {
 				inputfile.Close();
+                }
            }
 
             if(ritorno != 0)
