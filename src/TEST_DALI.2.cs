@@ -755,6 +755,8 @@ namespace TEST_DALI
             // instances[selected] also serves as the tab index, so the tab order of
             // instancetabControl1 must follow type codes 0..6 below.
             instancetabControl1.SelectedIndex = instances[selected];
+            // The picture shown so far is released once another one replaces it.
+            Image old_picture = picture_instance.Image;
 
 
              if (instances[selected] == 0)
@@ -798,6 +800,7 @@ namespace TEST_DALI
              {
                  ttype.Text = "???";
              }
+             if (old_picture != null && old_picture != picture_instance.Image) old_picture.Dispose();
 
             
             tgrpp.Text = primaryinstances[(selected)].ToString();
@@ -1169,12 +1172,13 @@ namespace TEST_DALI
           if (unicast)
           {
               // In unicast the level is then queried with 0xA0, and ADVBox changes only when that
-              // query sets trovato_. Otherwise ADVBox takes the slider value without any query.
+              // query sets trovato_, to the level the device reports. Otherwise ADVBox takes the
+              // slider value without any query.
               write_command(0xa0); // richiesta di aggiornamento
 
 
               if(trovato_)
-                ADVBox.Text = trackBar1.Value.ToString();
+                ADVBox.Text = risultato.ToString();
 
               no_load();
              
@@ -1444,11 +1448,12 @@ namespace TEST_DALI
       private void read_DTR_ON_SCENE(byte selected_scene)
       {
 
-          // 0xB0 + n queries the level of scene n; with no reply the combo shows OFF.
+          // 0xB0 + n queries the level of scene n; with no reply, or 255 (not in the scene), the
+          // combo shows OFF.
           write_command((byte)((byte)0xb0 | selected_scene));
 
 
-          if (trovato_)
+          if (trovato_ && risultato != 255)
               combo_for_scenes[(int)selected_scene].Text = risultato.ToString(); 
            else
               combo_for_scenes[(int)selected_scene].Text = "OFF"; 

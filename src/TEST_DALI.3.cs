@@ -692,13 +692,17 @@ namespace TEST_DALI {
             string[] files2 = Directory.GetFiles(source_dir);
             FileStream fs1 = new FileStream(dest_file, FileMode.Create, FileAccess.Write);        
             BinaryWriter bw = new BinaryWriter(fs1);
+            // The streams are closed even when a file cannot be read or the header overflows.
+            FileStream fs0 = null;
+            try
+            {
             tmp[index++] = (int)0x68AA33EE;// magic number
             tmp[index++] =  files2.Length;
             tmp[index++] =  files2.Length;
             tmp[index++] = (int)0x68AA33EE;// magic number
             foreach (string filename2 in files2)
             {
-                FileStream fs0 = new FileStream(filename2, FileMode.Open, FileAccess.Read);
+                fs0 = new FileStream(filename2, FileMode.Open, FileAccess.Read);
                 BinaryReader br0 = new BinaryReader(fs0);
                 int size=(int)fs0.Length;
                 tmp[index++] = j;
@@ -724,7 +728,7 @@ namespace TEST_DALI {
             j = START_POSITION_WEB_DATA;
             foreach (string filename3 in files2)
             {
-                FileStream fs0 = new FileStream(filename3, FileMode.Open, FileAccess.Read);
+                fs0 = new FileStream(filename3, FileMode.Open, FileAccess.Read);
                 BinaryReader br0 = new BinaryReader(fs0);
                 int size = (int)fs0.Length;
                 strdata = strdata + "{(unsigned char *)0X" + j.ToString("X8");
@@ -744,7 +748,12 @@ namespace TEST_DALI {
             StreamWriter sw = new StreamWriter("tfs_data.c");
             sw.WriteLine(strdata);
             sw.Close();
+            }
+            finally
+            {
+            if (fs0 != null) fs0.Close();
             fs1.Close();
+            }
         }
 
         private void programma_scheda()

@@ -575,6 +575,7 @@ namespace TEST_DALI
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Test Dali 2";
             this.Load += new System.EventHandler(this.Test_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Test_FormClosing);
             this.panel_calmetro.ResumeLayout(false);
             this.panel_calmetro.PerformLayout();
             this.panelSCI.ResumeLayout(false);

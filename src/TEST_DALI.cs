@@ -44,7 +44,16 @@ namespace TEST_DALI
             this.Hide();
         }
 
-        
+        private void Test_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            // Closing the window by its frame does what the Close button does, so the main form
+            // can show the same window again.
+            if (e.CloseReason == CloseReason.UserClosing)
+            {
+                button1_Click(sender, e);
+                e.Cancel = true;
+            }
+        }
 
         private void checkBox1_CheckedChanged(object sender, EventArgs e)
         {
@@ -55,16 +64,25 @@ namespace TEST_DALI
         {
             string post;
 
-            // stop is cleared here rather than before the thread starts, so the receive loop only
-            // runs once this thread is running.
-            stop = false;
-
-                UdpClient server = new UdpClient((int)port);
+                // If the socket cannot be set up, the monitor is left disconnected.
+                UdpClient server = null;
+                try
+                {
+                server = new UdpClient((int)port);
                 server.Connect(IPaddress, 0);
+                }
+                catch
+                {
+                    if (server != null) server.Close();
+                    stop = true;
+                    BeginInvoke((Action)(() => buttonconnect.Text = "connect"));
+                    return;
+                }
                 byte[] received = new byte[100];
                 IPEndPoint sender = new IPEndPoint(IPAddress.Any, 0);
                 
-                while (!stop)
+                // A receiver that a newer connect has replaced stops too.
+                while (!stop && thread1 == Thread.CurrentThread)
                 {
                     // The 100 ms timeout makes Receive throw regularly, so the loop can see stop
                     // without waiting for a datagram. The empty catch absorbs that timeout.
@@ -89,11 +107,16 @@ namespace TEST_DALI
 
 
 
+        Thread thread1;
         private void connect_disconnect()
         {
             if (stop)
             {
-                Thread thread1 = new Thread(new ThreadStart(thr));
+                // stop is cleared before the thread starts, so a second click disconnects. The
+                // thread is a background one, so it does not keep the program running.
+                stop = false;
+                thread1 = new Thread(new ThreadStart(thr));
+                thread1.IsBackground = true;
             thread1.Start();
             buttonconnect.Text="DisConnect";
             }
@@ -221,8 +244,8 @@ namespace TEST_DALI
 
         private void timer1_Tick(object sender, EventArgs e)
         {
-            // Equal indices mean the ring is empty. Each tick drains at most one message.
-            if (str_index_in != str_index_out)
+            // Equal indices mean the ring is empty. Each tick drains every waiting message.
+            while (str_index_in != str_index_out)
             {
                 try
                 {

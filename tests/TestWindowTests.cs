@@ -75,6 +75,30 @@ namespace TEST_DALI.Tests
         }
 
         [Fact]
+        public void The_monitor_is_left_disconnected_when_its_socket_fails_or_its_window_is_closed()
+        {
+            Dali.Click(f, "testToolStripMenuItem_Click");
+            test.IPaddress = "no-such-gateway.invalid";
+            Dali.Click(test, "button2_Click");
+            for (int i = 0; i < 100 && test.buttonconnect.Text != "connect"; i++)
+            {
+                Thread.Sleep(20);
+                Application.DoEvents();
+            }
+            Assert.True(test.stop);
+            Assert.Equal("connect", test.buttonconnect.Text);
+
+            test.IPaddress = "127.0.0.2";
+            Dali.Click(test, "button2_Click");
+            test.Close();
+            Assert.False(test.IsDisposed || test.Visible);
+            Assert.True(test.stop);
+            Assert.Equal("connect", test.buttonconnect.Text);
+            Dali.Click(f, "testToolStripMenuItem_Click");
+            Assert.True(test.Visible);
+        }
+
+        [Fact]
         public void J20_the_DALI2_panel_sends_list_and_edited_commands_through_the_main_window()
         {
             Dali.Click(f, "button4_Click_1");
