@@ -194,7 +194,7 @@ namespace TEST_DALI
 		/// <summary>
 		/// stop doubles as the connection state, and is cleared before the thread starts, so a
 		/// second click disconnects. Disconnect only raises the flag, and the thread finishes on
-		/// its own within one receive timeout.
+		/// its own within one receive timeout. The thread does not keep the program running.
 		/// </summary>
 		private void connect_disconnect()
 		{
@@ -203,6 +203,7 @@ namespace TEST_DALI
 			{
 					stop = false;
 					thp = new Thread(thr);
+					thp.IsBackground = true;
           thp.Start();
           connesso=true;
           
