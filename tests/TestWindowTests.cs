@@ -80,11 +80,8 @@ namespace TEST_DALI.Tests
             Dali.Click(f, "testToolStripMenuItem_Click");
             test.IPaddress = "no-such-gateway.invalid";
             Dali.Click(test, "button2_Click");
-            for (int i = 0; i < 100 && test.buttonconnect.Text != "connect"; i++)
-            {
-                Thread.Sleep(20);
-                Application.DoEvents();
-            }
+            Assert.True(Dali.Get<Thread>(test, "thread1").Join(10000));
+            Application.DoEvents();
             Assert.True(test.stop);
             Assert.Equal("connect", test.buttonconnect.Text);
 
