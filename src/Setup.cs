@@ -133,7 +133,7 @@ namespace TEST_DALI
 			aggiorna_modalita = true;
 		}
 
-		private void checkBox1_CheckedChanged(object sender, global::System.EventArgs e)
+		private void checkscan_CheckedChanged(object sender, global::System.EventArgs e)
 		{
 			aggiorna_modalita = true;
 		}
@@ -334,7 +334,7 @@ namespace TEST_DALI
 			checkscan.TabIndex = 315;
 			checkscan.Text = "DISABLE AUTOMATIC SCAN";
 			checkscan.UseVisualStyleBackColor = false;
-			checkscan.CheckedChanged += new global::System.EventHandler(checkBox1_CheckedChanged);
+			checkscan.CheckedChanged += new global::System.EventHandler(checkscan_CheckedChanged);
 			Write_ARC_POWER_directly.AutoSize = true;
 			Write_ARC_POWER_directly.Checked = true;
 			Write_ARC_POWER_directly.CheckState = global::System.Windows.Forms.CheckState.Checked;

@@ -375,7 +375,7 @@ namespace TEST_DALI {
             Setup.BringToFront();
         }
 
-        private void button4_Click_1(object sender, EventArgs e)
+        private void button_refresh_Click(object sender, EventArgs e)
         {
             button_refresh.BackColor = Color.Gray;            
             read_and_populate();
@@ -386,7 +386,7 @@ namespace TEST_DALI {
 
         }
 
-        private void button3_Click(object sender, EventArgs e)
+        private void button_set_address_Click(object sender, EventArgs e)
         {
             // For sensors the value is sent in the odd address form, (n<<1)+1. For example, 7
             // gives 15.
@@ -1044,7 +1044,7 @@ namespace TEST_DALI {
             }
         }
 
-        private void button12_Click(object sender, EventArgs e)
+        private void button_ballast_high_low_Click(object sender, EventArgs e)
         {
             // Each click alternates between the two requests.
             if (alto)
@@ -1059,7 +1059,7 @@ namespace TEST_DALI {
             }
         }
 
-        private void button13_Click(object sender, EventArgs e)
+        private void button_ballast_read_Click(object sender, EventArgs e)
         {
             read_generico("I_BAL_01_00", System.Convert.ToUInt16(Setup.textBox_IP_PORT_2.Text), 1000, true);
         }
@@ -1091,7 +1091,7 @@ namespace TEST_DALI {
             read_generico("F_TEST_SEARCH", System.Convert.ToUInt16(Setup.textBox_IP_PORT_2.Text), 1000, true);
         }
 
-        private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
+        private void comboBox_Device_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Outside Device mode, the combo text is read as "AA OO II": address, opcode and
             // instance at offsets 0, 3 and 6.
@@ -1109,7 +1109,7 @@ namespace TEST_DALI {
             testToolStripMenuItem_Click(sender, e);
         }
 
-        private void button12_Click_1(object sender, EventArgs e)
+        private void button12_Click(object sender, EventArgs e)
         {
             if (label7.Text.Contains("Device"))
                 send_command_DEVICE_1(comboBox_Device.Text, "00");

@@ -231,7 +231,7 @@ namespace TEST_DALI
             this.p_top.Controls.Add(this.label3);
             this.p_top.Controls.Add(this.device_descriptor);
             this.p_top.Controls.Add(this.testo_da_mostrare);
-            this.button_refresh = button(this.p_top, "REFRESH", 4, 26, 200, this.button4_Click_1);
+            this.button_refresh = button(this.p_top, "REFRESH", 4, 26, 200, this.button_refresh_Click);
             this.button_refresh.BackColor = System.Drawing.Color.White;
             //
             // p_power: arc power slider and ballast test requests
@@ -246,15 +246,15 @@ namespace TEST_DALI
             this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
             this.p_power.Controls.Add(this.trackBar1);
             this.ADVBox = box(this.p_power, "ARC POWER", 430, 8, "0");
-            this.button_ballast_high_low = button(this.p_power, "BAL 99/20", 600, 6, 100, this.button12_Click);
-            this.button_ballast_read = button(this.p_power, "READ BAL", 704, 6, 100, this.button13_Click);
+            this.button_ballast_high_low = button(this.p_power, "BAL 99/20", 600, 6, 100, this.button_ballast_high_low_Click);
+            this.button_ballast_read = button(this.p_power, "READ BAL", 704, 6, 100, this.button_ballast_read_Click);
             //
             // p_commands: DALI-1 command list with its parameter, device or sensor command list
             //
             this.p_commands = panel(70, System.Drawing.Color.FromArgb(224, 255, 255));
             this.comboBox_Standard = new System.Windows.Forms.ComboBox();
             this.comboBox_Standard.SetBounds(4, 4, 500, 24);
-            this.comboBox_Standard.SelectedIndexChanged += new System.EventHandler(this.comboBox_command_SelectedIndexChanged);
+            this.comboBox_Standard.SelectedIndexChanged += new System.EventHandler(this.comboBox_Standard_SelectedIndexChanged);
             this.textBox_parameter = new System.Windows.Forms.TextBox();
             this.textBox_parameter.SetBounds(510, 4, 50, 22);
             this.textBox_parameter.Text = "00";
@@ -263,13 +263,13 @@ namespace TEST_DALI
             this.label7.Text = "Device commands";
             this.comboBox_Device = new System.Windows.Forms.ComboBox();
             this.comboBox_Device.SetBounds(130, 36, 430, 24);
-            this.comboBox_Device.SelectedIndexChanged += new System.EventHandler(this.comboBox1_SelectedIndexChanged);
+            this.comboBox_Device.SelectedIndexChanged += new System.EventHandler(this.comboBox_Device_SelectedIndexChanged);
             this.p_commands.Controls.Add(this.comboBox_Standard);
             this.p_commands.Controls.Add(this.textBox_parameter);
             this.p_commands.Controls.Add(this.label7);
             this.p_commands.Controls.Add(this.comboBox_Device);
             this.button2 = button(this.p_commands, "SEND", 566, 4, 100, this.button2_Click);
-            this.button12 = button(this.p_commands, "SEND", 566, 36, 100, this.button12_Click_1);
+            this.button12 = button(this.p_commands, "SEND", 566, 36, 100, this.button12_Click);
             //
             // p_values: device values and short address
             //
@@ -288,7 +288,7 @@ namespace TEST_DALI
             this.button9 = button(this.p_values, "WRITE", 434, 60, 80, this.button9_Click);
             this.button10 = button(this.p_values, "READ ALL", 4, 88, 244, this.button10_Click);
             this.add_to_set = box(this.p_values, "SHORT ADDRESS", 540, 6, "0");
-            this.button_set_address = button(this.p_values, "SET ADDRESS", 540, 32, 160, this.button3_Click);
+            this.button_set_address = button(this.p_values, "SET ADDRESS", 540, 32, 160, this.button_set_address_Click);
             this.button11 = button(this.p_values, "DELETE ADDRESS", 540, 60, 160, this.button11_Click);
             //
             // p_group: status flags and group membership
@@ -350,7 +350,7 @@ namespace TEST_DALI
             this.p_instances.Controls.Add(this.combo_mod_eventi);
             this.set_instance = button(this.p_instances, "SET INSTANCE", 368, 64, 104, this.set_instance_Click);
             this.set_event_button = button(this.p_instances, "SET EVENT", 646, 64, 80, this.set_event_button_Click);
-            this.button13 = button(this.p_instances, "QUERY", 728, 64, 70, this.button13_Click_1);
+            this.button13 = button(this.p_instances, "QUERY", 728, 64, 70, this.button13_Click);
             //
             // instancetabControl1: one page per instance type, in type order
             //
@@ -364,7 +364,7 @@ namespace TEST_DALI
                 page[i] = new System.Windows.Forms.TabPage(pages[i]);
                 this.instancetabControl1.TabPages.Add(page[i]);
             }
-            this.button3 = button(page[0], "SET", 4, 4, 80, this.button3_Click_1);
+            this.button3 = button(page[0], "SET", 4, 4, 80, this.button3_Click);
             this.tshorttimer = box(page[1], "SHORT TIMER", 4, 6, "0");
             this.tdoubletimer = box(page[1], "DOUBLE TIMER", 4, 34, "0");
             this.trepeattimer = box(page[1], "REPEAT TIMER", 200, 6, "0");

@@ -269,7 +269,7 @@ namespace TEST_DALI
             ushort letto_gruppi = 0;
             int i;
            
-            // While loading_all is set, TEST_DALI_SelectedIndexChanged ignores scene combo
+            // While loading_all is set, combo_for_scenes_SelectedIndexChanged ignores scene combo
             // changes, so filling the combos here sends no scene writes. It is cleared only at the
             // end of this method.
             loading_all = true;
@@ -616,7 +616,7 @@ namespace TEST_DALI
                 but_for_scenes[i].ImageAlign = System.Drawing.ContentAlignment.TopLeft;
                 but_for_scenes[i].Text = "GO TO: SCENE " + i.ToString();
                 but_for_scenes[i].TextAlign = System.Drawing.ContentAlignment.BottomRight;
-                but_for_scenes[i].Click += new System.EventHandler(TEST_DALI_Click1);
+                but_for_scenes[i].Click += new System.EventHandler(but_for_scenes_Click);
 
                 combo_for_scenes[i].Top = (30 + (i / 4) * 64);
                 combo_for_scenes[i].Left = ((i % 4) * 170 + 114);
@@ -629,7 +629,7 @@ namespace TEST_DALI
 
                 combo_for_scenes[i].Items.Add("OFF");
                 combo_for_scenes[i].Items.Add("ACT");
-                combo_for_scenes[i].SelectedIndexChanged += new EventHandler(TEST_DALI_SelectedIndexChanged);
+                combo_for_scenes[i].SelectedIndexChanged += new EventHandler(combo_for_scenes_SelectedIndexChanged);
             }
 
 
@@ -681,7 +681,7 @@ namespace TEST_DALI
        
     
         //richiamato quando cambia  individualmente una scena
-        private void TEST_DALI_SelectedIndexChanged(object sender, System.EventArgs e)
+        private void combo_for_scenes_SelectedIndexChanged(object sender, System.EventArgs e)
         {
             bool trovato = false;
             if (!loading_all)
@@ -708,7 +708,7 @@ namespace TEST_DALI
            
         }
         // richiamato quando viene azionato un pulsanti GO TO SCENE X
-        private void TEST_DALI_Click1(object sender, System.EventArgs e)
+        private void but_for_scenes_Click(object sender, System.EventArgs e)
         {
 
             bool trovato = false;
@@ -869,7 +869,7 @@ namespace TEST_DALI
             no_load();
         }
         //restituisce tutti i parametri associati all'istanza
-        private void button13_Click_1(object sender, System.EventArgs e)
+        private void button13_Click(object sender, System.EventArgs e)
         {
             // 0x8b is sent without a value, so no DTR write precedes it.
             write_command_2((byte)sensor_selezionato, (byte)selected_instance, (byte)0x8b);
@@ -1095,7 +1095,7 @@ namespace TEST_DALI
          //############################################
 
          // SELEZIONE dei comandi 
-                    private void comboBox_command_SelectedIndexChanged(object sender, System.EventArgs e)
+                    private void comboBox_Standard_SelectedIndexChanged(object sender, System.EventArgs e)
                         {
                             send_command_DALI_1(comboBox_Standard.Text, textBox_parameter.Text);
                         }

@@ -57,7 +57,7 @@ namespace TEST_DALI
             set_specific_parameters();
         }
 
-        private void button3_Click_1(object sender, EventArgs e)
+        private void button3_Click(object sender, EventArgs e)
         {
             set_specific_parameters();
         }

@@ -205,7 +205,7 @@ namespace TEST_DALI
             this.checkCHGIP.TabIndex = 11;
             this.checkCHGIP.Text = "Send";
             this.checkCHGIP.UseVisualStyleBackColor = true;
-            this.checkCHGIP.CheckedChanged += new System.EventHandler(this.checkBox1_CheckedChanged);
+            this.checkCHGIP.CheckedChanged += new System.EventHandler(this.checkCHGIP_CheckedChanged);
             // 
             // label3
             // 
@@ -320,7 +320,7 @@ namespace TEST_DALI
             this.buttonconnect.TabIndex = 1;
             this.buttonconnect.Text = "connect";
             this.buttonconnect.UseVisualStyleBackColor = true;
-            this.buttonconnect.Click += new System.EventHandler(this.button2_Click);
+            this.buttonconnect.Click += new System.EventHandler(this.buttonconnect_Click);
             // 
             // Rbox
             // 
@@ -333,7 +333,7 @@ namespace TEST_DALI
             this.Rbox.Size = new System.Drawing.Size(1064, 498);
             this.Rbox.TabIndex = 0;
             this.Rbox.Text = "";
-            this.Rbox.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.richTextBox1_MouseDoubleClick);
+            this.Rbox.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.Rbox_MouseDoubleClick);
             // 
             // timer1
             // 

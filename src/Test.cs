@@ -55,7 +55,7 @@ namespace TEST_DALI
             }
         }
 
-        private void checkBox1_CheckedChanged(object sender, EventArgs e)
+        private void checkCHGIP_CheckedChanged(object sender, EventArgs e)
         {
 
         }
@@ -129,7 +129,7 @@ namespace TEST_DALI
             }
         }
        
-        private void button2_Click(object sender, EventArgs e)
+        private void buttonconnect_Click(object sender, EventArgs e)
         {
             connect_disconnect();
              
@@ -335,7 +335,7 @@ namespace TEST_DALI
             }
         }
 
-        private void richTextBox1_MouseDoubleClick(object sender, MouseEventArgs e)
+        private void Rbox_MouseDoubleClick(object sender, MouseEventArgs e)
         {
             Rbox.Text = "";
         }

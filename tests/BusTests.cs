@@ -50,7 +50,7 @@ namespace TEST_DALI.Tests
 
         string[] Children(int branch)
         {
-            Dali.Click(f, "button4_Click_1");
+            Dali.Click(f, "button_refresh_Click");
             return Control<TreeView>("DeviceView").Nodes[0].Nodes[branch].Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
         }
 
@@ -145,7 +145,7 @@ namespace TEST_DALI.Tests
             Assert.Equal("OFF", scenes[2].Text);
 
             Send("00 Extinguish the lamp without fading");
-            Dali.Call(f, "TEST_DALI_Click1", Control<Button[]>("but_for_scenes")[4], EventArgs.Empty);
+            Dali.Call(f, "but_for_scenes_Click", Control<Button[]>("but_for_scenes")[4], EventArgs.Empty);
             Assert.Equal(100, Query(0xA0));
 
             Send("00 Extinguish the lamp without fading");
@@ -186,7 +186,7 @@ namespace TEST_DALI.Tests
         {
             Dali.Call(f, "show_device_data", "DEVICE5");
             Control<TextBox>("add_to_set").Text = "9";
-            Dali.Click(f, "button3_Click");
+            Dali.Click(f, "button_set_address_Click");
             Assert.Equal(new[] { "DEVICE0", "DEVICE1", "DEVICE9" }, Children(0));
             Dali.Call(f, "show_device_data", "DEVICE9");
             Dali.Click(f, "button11_Click");
@@ -194,7 +194,7 @@ namespace TEST_DALI.Tests
 
             Dali.Call(f, "show_device_data", "SENSOR0");
             Control<TextBox>("add_to_set").Text = "4";
-            Dali.Click(f, "button3_Click");
+            Dali.Click(f, "button_set_address_Click");
             Assert.Equal(new[] { "SENSOR4" }, Children(1));
             Dali.Call(f, "show_device_data", "SENSOR4");
             Dali.Click(f, "button11_Click");
@@ -242,11 +242,11 @@ namespace TEST_DALI.Tests
         [Fact]
         public void J14_ballast_test_requests_alternate_and_read_back()
         {
-            Dali.Click(f, "button12_Click");
-            Dali.Click(f, "button13_Click");
+            Dali.Click(f, "button_ballast_high_low_Click");
+            Dali.Click(f, "button_ballast_read_Click");
             Assert.Equal("I_BAL_01_20", Dali.Feedback(f));
-            Dali.Click(f, "button12_Click");
-            Dali.Click(f, "button13_Click");
+            Dali.Click(f, "button_ballast_high_low_Click");
+            Dali.Click(f, "button_ballast_read_Click");
             Assert.Equal("I_BAL_01_99", Dali.Feedback(f));
         }
 

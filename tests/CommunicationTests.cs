@@ -185,7 +185,7 @@ namespace TEST_DALI.Tests
                 Dali.Call(f, "show_device_data", "DEVICE1");
                 Dali.Call(f, "send_command_DALI_1", "A0 Returns the current light level as XX", "00");
                 Assert.False(Dali.Get<bool>(f, "trovato_"));
-                Dali.Click(f, "button4_Click_1");
+                Dali.Click(f, "button_refresh_Click");
                 Assert.Contains("NO ANSWER", Dali.Feedback(f));
                 Setup setup = Dali.Get<Setup>(f, "Setup");
                 setup.radioseriale.Checked = true;

@@ -25,14 +25,14 @@ namespace TEST_DALI.Tests
         [Fact]
         public void J15_saved_configuration_is_loaded_back_and_written_to_the_devices()
         {
-            Dali.Click(f, "button4_Click_1");
+            Dali.Click(f, "button_refresh_Click");
             Dali.Call(f, "show_device_data", "DEVICE0");
             Value("PowerOnBox", "button7_Click", "120");
             Dali.Call(f, "show_device_data", "DEVICE1");
             Value("PowerOnBox", "button7_Click", "90");
             Dali.Call(f, "write_command", (byte)0x64);
             Dali.Call(f, "write_ON_SCENE", (byte)2, (byte)70);
-            Dali.Click(f, "button4_Click_1");
+            Dali.Click(f, "button_refresh_Click");
             Dali.Answer("Cancel", () => Dali.Click(f, "saveOnFileToolStripMenuItem1_Click"));
             Assert.False(File.Exists(saved));
             Dali.Answer("Save", () => Dali.Click(f, "saveOnFileToolStripMenuItem1_Click"), saved);
@@ -43,7 +43,7 @@ namespace TEST_DALI.Tests
             Dali.Call(f, "write_OFF_SCENE", (byte)2);
             Dali.Call(f, "show_device_data", "DEVICE0");
             Value("PowerOnBox", "button7_Click", "7");
-            Dali.Click(f, "button4_Click_1");
+            Dali.Click(f, "button_refresh_Click");
             Dali.Answer("Cancel", () => Dali.Click(f, "loadFromFileToolStripMenuItem_Click"));
             Assert.Equal(10, Dali.Get<byte[]>(f, "diag_letta")[8 * 1 + 4]);
 

@@ -43,7 +43,7 @@ namespace TEST_DALI.Tests
         {
             Dali.Click(f, "testToolStripMenuItem_Click");
             Assert.True(test.Visible);
-            Dali.Click(test, "button2_Click");
+            Dali.Click(test, "buttonconnect_Click");
             Thread.Sleep(1000);
             Dali.Click(f, "timer1_Tick");
             Assert.StartsWith("CONNECTED", Dali.Feedback(f));
@@ -63,10 +63,10 @@ namespace TEST_DALI.Tests
             Assert.Equal(Color.Green, ColorOf(" instance=02"));
             Assert.Equal(Color.Red, ColorOf(" Short press"));
 
-            Dali.Call(test, "richTextBox1_MouseDoubleClick", null, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
+            Dali.Call(test, "Rbox_MouseDoubleClick", null, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
             Assert.Equal("", test.Rbox.Text);
 
-            Dali.Click(test, "button2_Click");
+            Dali.Click(test, "buttonconnect_Click");
             Assert.Equal("connect", test.buttonconnect.Text);
             Dali.Click(f, "timer1_Tick");
             Assert.Equal("DISCONNECTED", Dali.Feedback(f));
@@ -79,14 +79,14 @@ namespace TEST_DALI.Tests
         {
             Dali.Click(f, "testToolStripMenuItem_Click");
             test.IPaddress = "no-such-gateway.invalid";
-            Dali.Click(test, "button2_Click");
+            Dali.Click(test, "buttonconnect_Click");
             Assert.True(Dali.Get<Thread>(test, "thread1").Join(10000));
             Application.DoEvents();
             Assert.True(test.stop);
             Assert.Equal("connect", test.buttonconnect.Text);
 
             test.IPaddress = "127.0.0.2";
-            Dali.Click(test, "button2_Click");
+            Dali.Click(test, "buttonconnect_Click");
             test.Close();
             Assert.False(test.IsDisposed || test.Visible);
             Assert.True(test.stop);
@@ -98,7 +98,7 @@ namespace TEST_DALI.Tests
         [Fact]
         public void J20_the_DALI2_panel_sends_list_and_edited_commands_through_the_main_window()
         {
-            Dali.Click(f, "button4_Click_1");
+            Dali.Click(f, "button_refresh_Click");
             Dali.Call(f, "show_device_data", "SENSOR0");
             test.comboBox_Standard.SelectedItem = test.comboBox_Standard.Items.Cast<string>().First(i => i.StartsWith("XX 35 FE"));
             Assert.Equal("XX", test.address.Text);
@@ -163,7 +163,7 @@ namespace TEST_DALI.Tests
         [Fact]
         public void J22_presence_grid_colours_with_and_without_the_list()
         {
-            Dali.Click(f, "button4_Click_1");
+            Dali.Click(f, "button_refresh_Click");
             compara grid = Dali.Get<compara>(f, "compara");
             Button[] cells = Dali.Get<Button[]>(grid, "but_for_tests");
             Dali.Click(f, "tESTPresenzeToolStripMenuItem_Click");

@@ -23,7 +23,7 @@ namespace TEST_DALI.Tests
         public void J2_refresh_lists_the_present_units_keeps_the_selection_and_auto_refreshes()
         {
             Dali.Call(f, "show_device_data", "DEVICE5");
-            Dali.Click(f, "button4_Click_1");
+            Dali.Click(f, "button_refresh_Click");
             Assert.Equal(new[] { "DEVICE0", "DEVICE1", "DEVICE5" }, Children(0));
             Assert.Equal(new[] { "SENSOR0" }, Children(1));
             Assert.Equal("DEVICE5", Dali.Get<TreeView>(f, "DeviceView").SelectedNode.Text);
@@ -45,7 +45,7 @@ namespace TEST_DALI.Tests
             Dali.Call(f, "show_device_data", "DEVICE1");
             Dali.Call(f, "store_XX_DTR", (byte)50);
             Dali.Call(f, "write_command", (byte)0x43);
-            Dali.Click(f, "button4_Click_1");
+            Dali.Click(f, "button_refresh_Click");
 
             Assert.Equal("DEVICE 1", Text("label3"));
             Assert.Contains("LED LAMP", Text("device_descriptor"));
@@ -116,13 +116,13 @@ namespace TEST_DALI.Tests
         [Fact]
         public void J6_device_and_sensor_command_lists_send_the_chosen_code()
         {
-            Dali.Click(f, "button4_Click_1");
+            Dali.Click(f, "button_refresh_Click");
             Dali.Call(f, "show_device_data", "DEVICE1");
             ComboBox list = Dali.Get<ComboBox>(f, "comboBox_Device");
             Assert.Contains("Device", Text("label7"));
             Assert.Equal("ED QUERY GEAR TYPE", list.Items.Cast<string>().First(i => i.StartsWith("ED")));
             list.Text = "05 RECALL MAX";
-            Dali.Click(f, "button12_Click_1");
+            Dali.Click(f, "button12_Click");
             Assert.Equal(new byte[] { 1 + 128, 0x05 }, Dali.Get<byte[]>(f, "buff_dali").Skip(8).Take(2));
 
             Dali.Call(f, "show_device_data", "SENSOR0");
@@ -138,7 +138,7 @@ namespace TEST_DALI.Tests
         [Fact]
         public void J11_instances_show_toggle_write_and_read_back()
         {
-            Dali.Click(f, "button4_Click_1");
+            Dali.Click(f, "button_refresh_Click");
             Dali.Call(f, "show_device_data", "SENSOR0");
             RadioButton[] radios = Dali.Get<RadioButton[]>(f, "rbut_for_instances");
             Button[] toggles = Dali.Get<Button[]>(f, "but_for_instances");
@@ -171,7 +171,7 @@ namespace TEST_DALI.Tests
 
             Dali.Get<ComboBox>(f, "combo_mod_eventi").SelectedIndex = 3;
             Dali.Click(f, "set_event_button_Click");
-            Dali.Click(f, "button13_Click_1");
+            Dali.Click(f, "button13_Click");
             Assert.Equal(3, Dali.Get<byte>(f, "risultato"));
         }
     }
