@@ -52,7 +52,7 @@ namespace TEST_DALI
 
         private byte Serial_Low = 0;
         public UInt32 ArgsMaximum = 0x200;
-        public UInt32 ArgsLenght = 0x40;
+        public UInt32 ArgsLength = 0x40;
 
         public UInt32  Array_MaximumCount = 0x200;
         public UInt32 Array_Offset = 0x0;
@@ -182,10 +182,10 @@ namespace TEST_DALI
             array[i++] = (byte)(ArgsMaximum >> 16);
             array[i++] = (byte)(ArgsMaximum >> 8);
             array[i++] = (byte)(ArgsMaximum);
-            array[i++] = (byte)(ArgsLenght >> 24);
-            array[i++] = (byte)(ArgsLenght >> 16);
-            array[i++] = (byte)(ArgsLenght >> 8);
-            array[i++] = (byte)(ArgsLenght);
+            array[i++] = (byte)(ArgsLength >> 24);
+            array[i++] = (byte)(ArgsLength >> 16);
+            array[i++] = (byte)(ArgsLength >> 8);
+            array[i++] = (byte)(ArgsLength);
 
             array[i++] = (byte)(Array_MaximumCount >> 24);
             array[i++] = (byte)(Array_MaximumCount >> 16);

@@ -1000,7 +1000,7 @@ namespace TEST_DALI {
 
         }
 
-        private void carica_conigurazione_dali_da_file()
+        private void carica_configurazione_dali_da_file()
         {
             OpenFileDialog OpenFileDialog1 = new OpenFileDialog();
             OpenFileDialog1.Filter = "Text File|*.txt";
@@ -1012,7 +1012,7 @@ namespace TEST_DALI {
 
         private void loadFromFileToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            carica_conigurazione_dali_da_file();
+            carica_configurazione_dali_da_file();
         }
 
         private void button11_Click(object sender, EventArgs e)
@@ -1030,7 +1030,7 @@ namespace TEST_DALI {
         /// </summary>
         private void loadFromFileAndUpdateDevicesToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            carica_conigurazione_dali_da_file();
+            carica_configurazione_dali_da_file();
             set_panels(modo_di_lavoro.DEVICE);
             Refresh();
             for (byte i = 0; i < 64; i++)

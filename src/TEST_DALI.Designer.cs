@@ -94,7 +94,7 @@ namespace TEST_DALI
         private System.Windows.Forms.TextBox treporttimer3;
         private System.Windows.Forms.TextBox tdeadtimer3;
         private System.Windows.Forms.TextBox treporttimer;
-        private System.Windows.Forms.TextBox thysteresys;
+        private System.Windows.Forms.TextBox thysteresis;
         private System.Windows.Forms.TextBox tdeadtime;
         private System.Windows.Forms.TextBox thystmin;
         private System.Windows.Forms.Button button1;
@@ -375,7 +375,7 @@ namespace TEST_DALI
             this.tdeadtimer3 = box(page[3], "DEADTIME", 200, 6, "0");
             this.button14 = button(page[3], "SET", 400, 4, 80, this.button14_Click);
             this.treporttimer = box(page[4], "REPORT TIMER", 4, 6, "0");
-            this.thysteresys = box(page[4], "HYSTERESIS", 4, 34, "0");
+            this.thysteresis = box(page[4], "HYSTERESIS", 4, 34, "0");
             this.tdeadtime = box(page[4], "DEADTIME", 200, 6, "0");
             this.thystmin = box(page[4], "HYSTERESIS MIN", 200, 34, "0");
             this.button16 = button(page[4], "SET", 400, 4, 80, this.button16_Click);

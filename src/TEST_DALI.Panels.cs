@@ -751,7 +751,7 @@ namespace TEST_DALI
         private void show_instance(int selected)
         {
 
-            load_dati_per_istance((byte)selected);
+            load_dati_per_instance((byte)selected);
             // instances[selected] also serves as the tab index, so the tab order of
             // instancetabControl1 must follow type codes 0..6 below.
             instancetabControl1.SelectedIndex = instances[selected];
@@ -850,7 +850,7 @@ namespace TEST_DALI
             if (instances[selected_instance] == 4)
             {
                 write_command_2_reg0((byte)sensor_selezionato, (byte)selected_instance, 48, Convert.ToByte(this.treporttimer.Text));
-                write_command_2_reg0((byte)sensor_selezionato, (byte)selected_instance, 49, Convert.ToByte(this.thysteresys.Text));
+                write_command_2_reg0((byte)sensor_selezionato, (byte)selected_instance, 49, Convert.ToByte(this.thysteresis.Text));
                 write_command_2_reg0((byte)sensor_selezionato, (byte)selected_instance, 50, Convert.ToByte(this.tdeadtime.Text));
                 write_command_2_reg0((byte)sensor_selezionato, (byte)selected_instance, 51, Convert.ToByte(this.thystmin.Text));
                                 

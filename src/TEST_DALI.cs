@@ -259,7 +259,7 @@ namespace TEST_DALI
         /// <summary>
         /// Reads type, enabled state, groups and event scheme of instance n of the selected sensor.
         /// </summary>
-        private void load_dati_per_istance(byte n)
+        private void load_dati_per_instance(byte n)
         {
             write_command_2((byte)sensor_selezionato, n, 0x80);
             if (trovato_) instances[n] = risultato;

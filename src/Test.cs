@@ -24,7 +24,7 @@ namespace TEST_DALI
         int str_index_out = 0;
         string[] str_tot;
 
-        uint num_event_errived = 0;
+        uint num_event_arrived = 0;
         public Test()
         {
             InitializeComponent();
@@ -250,10 +250,10 @@ namespace TEST_DALI
                 try
                 {
 
-                    num_event_errived++;
+                    num_event_arrived++;
 
                     // Example: event 42 gives a prefix of "00000042" followed by two spaces.
-                    str1 = "\r\n"+ num_event_errived.ToString("D8") +"  ";
+                    str1 = "\r\n"+ num_event_arrived.ToString("D8") +"  ";
 
                     // Characters 4 to 11 of the message are read as 8 hex digits. A shorter or
                     // non-hex message throws, and the empty catch skips it.

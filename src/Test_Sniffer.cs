@@ -112,7 +112,7 @@ namespace TEST_DALI
         public bool stop=true;
         Thread thp;
         public bool esegui_comando=false;
-        uint num_event_errived=0;
+        uint num_event_arrived=0;
         System.Drawing.Color colore = System.Drawing.Color.Red;
         /// <summary>
         /// Worker thread body. Connects, sends the enable mask, then passes each received datagram
@@ -234,7 +234,7 @@ namespace TEST_DALI
     {
         if (str4.Contains("PWR")) DGV.Rows.Add(new object[]
             {
-                 num_event_errived.ToString(),
+                 num_event_arrived.ToString(),
                  str_dali_ver,
                  str2,
                  str3,
@@ -245,7 +245,7 @@ namespace TEST_DALI
             );
         else DGV.Rows.Add(new object[]
             {
-                 num_event_errived.ToString(),
+                 num_event_arrived.ToString(),
                  str_dali_ver,
                  str2,
                  str4,
@@ -373,7 +373,7 @@ namespace TEST_DALI
 
         // Counted before parsing, so dropped or filtered frames also take a number and NUM can
         // skip values.
-        num_event_errived++;
+        num_event_arrived++;
 
             
 						// Characters 4-11 must be eight hex digits. Anything after them is
@@ -820,7 +820,7 @@ namespace TEST_DALI
 
         private void nuovoToolStripButton_Click(object sender, EventArgs e)
         {
-            // Only the rows are cleared. num_event_errived keeps counting, so numbering continues
+            // Only the rows are cleared. num_event_arrived keeps counting, so numbering continues
             // after a clear.
             DGV.Rows.Clear();
 

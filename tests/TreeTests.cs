@@ -150,10 +150,10 @@ namespace TEST_DALI.Tests
 
             Dali.Call(f, "enable_instance", toggles[2], EventArgs.Empty);
             Assert.Equal(Color.Gray, toggles[2].BackColor);
-            Dali.Call(f, "load_dati_per_istance", (byte)2);
+            Dali.Call(f, "load_dati_per_instance", (byte)2);
             Assert.Equal(Color.Gray, toggles[2].BackColor);
             Dali.Call(f, "enable_instance", toggles[2], EventArgs.Empty);
-            Dali.Call(f, "load_dati_per_istance", (byte)2);
+            Dali.Call(f, "load_dati_per_instance", (byte)2);
             Assert.Equal(Color.Azure, toggles[2].BackColor);
 
             Dali.Get<TextBox>(f, "tgrpp").Text = "5";
