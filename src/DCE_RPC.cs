@@ -34,7 +34,7 @@ namespace TEST_DALI
         /// </summary>
         private UInt32 ByteOrder = 0x0;
         private UInt32  boot_time = 0xFE8051A5;
-        private UInt32  Intercaevers = 0x1;
+        private UInt32  Interface_Version = 0x1;
         private UInt32 sequence = 0x1;
         public UInt16  Opnum = 0x02;
         /// <summary>
@@ -155,10 +155,10 @@ namespace TEST_DALI
             array[i++] = (byte)(boot_time >> 16);
             array[i++] = (byte)(boot_time >> 8);
             array[i++] = (byte)(boot_time);
-            array[i++] = (byte)(Intercaevers >> 24);
-            array[i++] = (byte)(Intercaevers >> 16);
-            array[i++] = (byte)(Intercaevers >> 8);
-            array[i++] = (byte)(Intercaevers);
+            array[i++] = (byte)(Interface_Version >> 24);
+            array[i++] = (byte)(Interface_Version >> 16);
+            array[i++] = (byte)(Interface_Version >> 8);
+            array[i++] = (byte)(Interface_Version);
             array[i++] = (byte)(sequence >> 24);
             array[i++] = (byte)(sequence >> 16);
             array[i++] = (byte)(sequence >> 8);

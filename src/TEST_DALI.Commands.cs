@@ -807,12 +807,12 @@ namespace TEST_DALI {
         /// </summary>
         private void set_all_for_device(byte channel)
         {
-            wrimin();
-            wrimax();
-            wrifail();
-            wpowon();
-            wfadet();
-            wfater();
+            write_min_level();
+            write_max_level();
+            write_system_failure_level();
+            write_power_on_level();
+            write_fade_time();
+            write_fade_rate();
             int i = 0;
             for (; i < 16; i++)
             {
@@ -836,7 +836,7 @@ namespace TEST_DALI {
         /// Each writer stores the box value through a register, then sends a query and shows the
         /// reply read back, when there is one.
         /// </summary>
-        private void wrimin()
+        private void write_min_level()
         {
             write_XX_REG(43, Convert.ToByte(MinimumBox.Text));
             write_command(162);
@@ -845,7 +845,7 @@ namespace TEST_DALI {
             show_valori_ausiliari();
         }
 
-        private void wrimax()
+        private void write_max_level()
         {
             write_XX_REG(42, Convert.ToByte(MaximumBox.Text));
             write_command(161);
@@ -854,7 +854,7 @@ namespace TEST_DALI {
             show_valori_ausiliari();
         }
 
-        private void wrifail()
+        private void write_system_failure_level()
         {
             write_XX_REG(44, Convert.ToByte(SystemFailBox.Text));
             write_command(164);
@@ -863,7 +863,7 @@ namespace TEST_DALI {
             show_valori_ausiliari();
         }
 
-        private void wpowon()
+        private void write_power_on_level()
         {
             write_XX_REG(45, Convert.ToByte(PowerOnBox.Text));
             write_command(163);
@@ -872,7 +872,7 @@ namespace TEST_DALI {
             show_valori_ausiliari();
         }
 
-        private void wfadet()
+        private void write_fade_time()
         {
             write_XX_REG(46, Convert.ToByte(FadeTimeBox.Text));
             write_command(165);
@@ -886,7 +886,7 @@ namespace TEST_DALI {
             show_valori_ausiliari();
         }
 
-        private void wfater()
+        private void write_fade_rate()
         {
             write_XX_REG(47, Convert.ToByte(FadeRateBox.Text));
             write_command(165);
@@ -900,45 +900,45 @@ namespace TEST_DALI {
 
         private void button4_Click(object sender, EventArgs e)
         {
-            wrimin();
+            write_min_level();
         }
 
         private void button5_Click(object sender, EventArgs e)
         {
-            wrimax();
+            write_max_level();
         }
 
         private void button6_Click(object sender, EventArgs e)
         {
-            wrifail();
+            write_system_failure_level();
         }
 
         private void button7_Click(object sender, EventArgs e)
         {
-            wpowon();
+            write_power_on_level();
         }
 
         private void button8_Click(object sender, EventArgs e)
         {
-            wfadet();
+            write_fade_time();
         }
 
         private void button9_Click(object sender, EventArgs e)
         {
-            wfater();
+            write_fade_rate();
         }
 
         /// <summary>
-        /// Stores four values per device in straux: power-on, fail, fade time, fade rate. For
-        /// example, device 2 uses entries 8-11.
+        /// Stores four values per device in valori_ausiliari: power-on, fail, fade time, fade rate.
+        /// For example, device 2 uses entries 8-11.
         /// </summary>
         private void show_valori_ausiliari()
         {
             Refresh();
-            straux[device_selezionato * 4] = PowerOnBox.Text;
-            straux[device_selezionato * 4+1] = SystemFailBox.Text;
-            straux[device_selezionato * 4+2] = FadeTimeBox.Text;
-            straux[device_selezionato * 4+3] = FadeRateBox.Text;
+            valori_ausiliari[device_selezionato * 4] = PowerOnBox.Text;
+            valori_ausiliari[device_selezionato * 4+1] = SystemFailBox.Text;
+            valori_ausiliari[device_selezionato * 4+2] = FadeTimeBox.Text;
+            valori_ausiliari[device_selezionato * 4+3] = FadeRateBox.Text;
             no_load();
         }
 

@@ -72,7 +72,7 @@ namespace TEST_DALI
         private System.Windows.Forms.CheckedListBox Sensor_Status_Flags;
         private System.Windows.Forms.Panel p_scenes_set;
         private System.Windows.Forms.Panel p_scenes;
-        private System.Windows.Forms.CheckedListBox scenes_event_mode;
+        private System.Windows.Forms.CheckedListBox devices_in_scene;
         private System.Windows.Forms.Button button_scene;
         private System.Windows.Forms.Panel p_instances;
         private System.Windows.Forms.Label ttype;
@@ -310,10 +310,10 @@ namespace TEST_DALI
             // p_scenes: devices in the selected scene
             //
             this.p_scenes = panel(250, System.Drawing.Color.FromArgb(255, 240, 245));
-            this.scenes_event_mode = flags(this.p_scenes, "DEVICE ", 64, 4, 800);
-            this.scenes_event_mode.MultiColumn = true;
-            this.scenes_event_mode.ColumnWidth = 100;
-            this.scenes_event_mode.Height = 200;
+            this.devices_in_scene = flags(this.p_scenes, "DEVICE ", 64, 4, 800);
+            this.devices_in_scene.MultiColumn = true;
+            this.devices_in_scene.ColumnWidth = 100;
+            this.devices_in_scene.Height = 200;
             this.button_scene = button(this.p_scenes, "ACTIVATE SCENE", 4, 210, 300, this.button_scene_Click);
             //
             // p_instances: instance radios and toggles, made in TEST_DALI_Load, and the selected

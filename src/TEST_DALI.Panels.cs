@@ -353,11 +353,11 @@ namespace TEST_DALI
                             // selected scene.
                             if (scene_letta[16 * i + scena_selezionata] == 255)
                             {
-                                scenes_event_mode.SetItemChecked(i, false);
+                                devices_in_scene.SetItemChecked(i, false);
                             }
                             else
                             {
-                                scenes_event_mode.SetItemChecked(i, true);
+                                devices_in_scene.SetItemChecked(i, true);
                             }
 
                         }
@@ -377,7 +377,7 @@ namespace TEST_DALI
                                 if ((letto_gruppi & (1 << i)) == (1 << i))
                                 {
                                     if (scene_letta[16 * j + scena_selezionata] != 255)
-                                        scenes_event_mode.SetItemChecked(j, true);
+                                        devices_in_scene.SetItemChecked(j, true);
                                 }
                             }
 
@@ -431,13 +431,13 @@ namespace TEST_DALI
 
                         mostra_dati_per_device();
 
-                        // straux holds four strings per device at device * 4 + 0..3: power-on
-                        // level, system-failure level, fade time and fade rate. Its 256 entries
-                        // cover devices 0..63.
-                        PowerOnBox.Text = straux[device_selezionato * 4];
-                        SystemFailBox.Text = straux[device_selezionato * 4 + 1];
-                        FadeTimeBox.Text = straux[device_selezionato * 4 + 2];
-                        FadeRateBox.Text = straux[device_selezionato * 4 + 3];
+                        // valori_ausiliari holds four strings per device at device * 4 + 0..3:
+                        // power-on level, system-failure level, fade time and fade rate. Its 256
+                        // entries cover devices 0..63.
+                        PowerOnBox.Text = valori_ausiliari[device_selezionato * 4];
+                        SystemFailBox.Text = valori_ausiliari[device_selezionato * 4 + 1];
+                        FadeTimeBox.Text = valori_ausiliari[device_selezionato * 4 + 2];
+                        FadeRateBox.Text = valori_ausiliari[device_selezionato * 4 + 3];
                         device_sensori = true;
                     }
                     catch
@@ -560,7 +560,7 @@ namespace TEST_DALI
 
             // Four entries per device for 64 devices; "0" is shown until real values are stored.
             for (i = 0; i < 256; i++)
-                straux[i] = "0";
+                valori_ausiliari[i] = "0";
              
           
             load_nodes("NODES.TXT");

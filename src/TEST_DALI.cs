@@ -31,7 +31,7 @@ namespace TEST_DALI
         byte[] diag_letta = new byte[dim_Dev * 128];
         byte[] scene_letta = new byte[64 * 16];
         byte[] buff_dali = new byte[1024];
-        string[] straux = new string[256];
+        string[] valori_ausiliari = new string[256];
         string[] status = new string[100];
         string[] arcval = new string[100];
         int[] nodes;
@@ -342,15 +342,15 @@ namespace TEST_DALI
         }
 
         /// <summary>
-        /// NET.TXT: every byte of diag_letta, then of scene_letta, then every straux entry, one a
-        /// line.
+        /// NET.TXT: every byte of diag_letta, then of scene_letta, then every valori_ausiliari entry,
+        /// one a line.
         /// </summary>
         private void save_on_file()
         {
             StreamWriter sw = new StreamWriter("NET.TXT");
             foreach (byte b in diag_letta) sw.WriteLine(b);
             foreach (byte b in scene_letta) sw.WriteLine(b);
-            foreach (string s in straux) sw.WriteLine(s);
+            foreach (string s in valori_ausiliari) sw.WriteLine(s);
             sw.Close();
         }
 
@@ -360,7 +360,7 @@ namespace TEST_DALI
             int j = 0;
             for (int i = 0; i < diag_letta.Length; i++) diag_letta[i] = Convert.ToByte(righe[j++]);
             for (int i = 0; i < scene_letta.Length; i++) scene_letta[i] = Convert.ToByte(righe[j++]);
-            for (int i = 0; i < straux.Length; i++) straux[i] = righe[j++];
+            for (int i = 0; i < valori_ausiliari.Length; i++) valori_ausiliari[i] = righe[j++];
             populate_treeview(true);
         }
     }

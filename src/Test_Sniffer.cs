@@ -347,15 +347,15 @@ namespace TEST_DALI
     /// </summary>
     void display_data(string str)
         {
-        uint n_bit = 0;
-        uint group = 0;
+        uint address = 0;
+        uint instance_type = 0;
         uint data = 0;
         uint special = 0;
 
         uint instance = 0;
 
         uint evento = 0;
-        string language = "";
+        string description = "";
 
         int i = 0; 
         string str_dali_ver="DALI 24";
@@ -412,9 +412,9 @@ namespace TEST_DALI
 
                                 // Bits 9-14 are the short address, 0-63, and the low byte is the
                                 // level. For example, 0x0A7F gives DEVICE=05 and PWR=7F.
-                                n_bit = (val & 0x7E00) >> 9;
+                                address = (val & 0x7E00) >> 9;
                                 data = val & 0xFF;
-                                str2 = "DEVICE="+ n_bit.ToString("D2");
+                                str2 = "DEVICE="+ address.ToString("D2");
                                 str4 = "PWR =" + data.ToString("X2");
 
                             }
@@ -425,9 +425,9 @@ namespace TEST_DALI
 
                                 // Bits 13 and 14 are zero in this pattern, so the group number is
                                 // 0-15.
-                                n_bit = (val & 0x7E00) >> 9;
+                                address = (val & 0x7E00) >> 9;
                                 data = val & 0xFF;
-                                str2 = "GROUP =" + n_bit.ToString("D2");
+                                str2 = "GROUP =" + address.ToString("D2");
                                 str4 = "PWR =" + data.ToString("X2");
 
                             }
@@ -438,7 +438,7 @@ namespace TEST_DALI
 
                                 // Matches high byte 0xFC or 0xFE, because bit 9 is not part of the
                                 // mask.
-                                n_bit = (val & 0x7E00) >> 9;
+                                address = (val & 0x7E00) >> 9;
                                 data = val & 0xFF;
                                 str2 = "BROADCAST" ;
                                 str4 = "PWR =" + data.ToString("X2");
@@ -449,7 +449,7 @@ namespace TEST_DALI
                             {
                                 valida=true;
 
-                                n_bit = (val & 0x7E00) >> 9;
+                                address = (val & 0x7E00) >> 9;
                                 data = val & 0xFF;
                                 str2 = "BROADCAST";
                                 str4 = "PWR =" + data.ToString("X2");
@@ -463,9 +463,9 @@ namespace TEST_DALI
                                 // Bit 15 clear and bit 8 set means a command to one short address.
                                 // The low byte is the opcode.
                                 valida=true;
-                                n_bit = (val & 0x7E00) >> 9;
+                                address = (val & 0x7E00) >> 9;
                                 data = val & 0xFF;
-                                str2 = "DEVICE="+ n_bit.ToString("D2");
+                                str2 = "DEVICE="+ address.ToString("D2");
                                 str4 = "COM =" + data.ToString("X2");
 
                                 i=0;
@@ -476,9 +476,9 @@ namespace TEST_DALI
                                     // the opcode in hex.
                                     if (data.ToString("X2") == Standard_commands_1[i].Substring(0, 2))
                                     {
-                                        if (language == "")
+                                        if (description == "")
                                         {
-                                            language = Standard_commands_1[i].Substring(3).Replace("XX", data.ToString("X2"));
+                                            description = Standard_commands_1[i].Substring(3).Replace("XX", data.ToString("X2"));
                                         }
                                     }
                                     i++;
@@ -486,7 +486,7 @@ namespace TEST_DALI
                                 // The current device table is searched only when no standard line
                                 // matched. Which table is current depends on the last C1 frame
                                 // seen.
-                                if (language == "")
+                                if (description == "")
                                 {
                                     if (Device_commands != null)
                                     {
@@ -495,9 +495,9 @@ namespace TEST_DALI
                                         {
                                             if (data.ToString("X2") == Device_commands[i].Substring(0, 2))
                                             {
-                                                if (language == "")
+                                                if (description == "")
                                                 {
-                                                    language = Device_commands[i].Substring(3).Replace("XX", data.ToString("X2"));
+                                                    description = Device_commands[i].Substring(3).Replace("XX", data.ToString("X2"));
                                                 }
                                             }
                                             i++;
@@ -513,9 +513,9 @@ namespace TEST_DALI
                                 // Bits 15, 14 and 13 equal to 100 plus bit 8 set means a group
                                 // command. The group is again 0-15.
                                 valida=true;
-                                n_bit = (val & 0x7E00) >> 9;
+                                address = (val & 0x7E00) >> 9;
                                 data = val & 0xFF;
-                                str2 = "GROUP =" + n_bit.ToString("D2");
+                                str2 = "GROUP =" + address.ToString("D2");
                                 str4 = "COM =" + data.ToString("X2");
 
                                 i=0;
@@ -523,14 +523,14 @@ namespace TEST_DALI
                                 {
                                     if (data.ToString("X2") == Standard_commands_1[i].Substring(0, 2))
                                     {
-                                        if (language == "")
+                                        if (description == "")
                                         {
-                                            language = Standard_commands_1[i].Substring(3).Replace("XX", data.ToString("X2"));
+                                            description = Standard_commands_1[i].Substring(3).Replace("XX", data.ToString("X2"));
                                         }
                                     }
                                     i++;
                                 }
-                                if (language == "")
+                                if (description == "")
                                 {
                                     if (Device_commands != null)
                                     {
@@ -539,9 +539,9 @@ namespace TEST_DALI
                                         {
                                             if (data.ToString("X2") == Device_commands[i].Substring(0, 2))
                                             {
-                                                if (language == "")
+                                                if (description == "")
                                                 {
-                                                    language = Device_commands[i].Substring(3).Replace("XX", data.ToString("X2"));
+                                                    description = Device_commands[i].Substring(3).Replace("XX", data.ToString("X2"));
                                                 }
                                             }
                                             i++;
@@ -554,7 +554,7 @@ namespace TEST_DALI
                             {
                                 
                                 valida=true;
-                                n_bit = (val & 0x7E00) >> 9;
+                                address = (val & 0x7E00) >> 9;
                                 data = val & 0xFF;
 
                                 str2 = "BROADCAST";
@@ -564,14 +564,14 @@ namespace TEST_DALI
                                 {
                                     if (data.ToString("X2") == Standard_commands_1[i].Substring(0, 2))
                                     {
-                                        if (language == "")
+                                        if (description == "")
                                         {
-                                            language = Standard_commands_1[i].Substring(3).Replace("XX", data.ToString("X2"));
+                                            description = Standard_commands_1[i].Substring(3).Replace("XX", data.ToString("X2"));
                                         }
                                     }
                                     i++;
                                 }
-                                if (language == "")
+                                if (description == "")
                                 {
                                     if (Device_commands != null)
                                     {
@@ -580,9 +580,9 @@ namespace TEST_DALI
                                         {
                                             if (data.ToString("X2") == Device_commands[i].Substring(0, 2))
                                             {
-                                                if (language == "")
+                                                if (description == "")
                                                 {
-                                                    language = Device_commands[i].Substring(3).Replace("XX", data.ToString("X2"));
+                                                    description = Device_commands[i].Substring(3).Replace("XX", data.ToString("X2"));
                                                 }
                                             }
                                             i++;
@@ -595,7 +595,7 @@ namespace TEST_DALI
                             {
                                 
                                 valida=true;
-                                n_bit = (val & 0x7E00) >> 9;
+                                address = (val & 0x7E00) >> 9;
                                 data = val & 0xFF;
 
                                 str2 = "BROADCAST";
@@ -605,14 +605,14 @@ namespace TEST_DALI
                                 {
                                     if (data.ToString("X2") == Standard_commands_1[i].Substring(0, 2))
                                     {
-                                        if (language == "")
+                                        if (description == "")
                                         {
-                                            language = Standard_commands_1[i].Substring(3).Replace("XX", data.ToString("X2"));
+                                            description = Standard_commands_1[i].Substring(3).Replace("XX", data.ToString("X2"));
                                         }
                                     }
                                     i++;
                                 }
-                                if (language == "")
+                                if (description == "")
                                 {
                                     if (Device_commands != null)
                                     {
@@ -621,9 +621,9 @@ namespace TEST_DALI
                                         {
                                             if (data.ToString("X2") == Device_commands[i].Substring(0, 2))
                                             {
-                                                if (language == "")
+                                                if (description == "")
                                                 {
-                                                    language = Device_commands[i].Substring(3).Replace("XX", data.ToString("X2"));
+                                                    description = Device_commands[i].Substring(3).Replace("XX", data.ToString("X2"));
                                                 }
                                             }
                                             i++;
@@ -650,7 +650,7 @@ namespace TEST_DALI
                                     // an earlier one.
                                     if (special.ToString("X2") == special_commands[i].Substring(1, 2))
                                     {
-                                        language = special_commands[i].Substring(7).Replace("XX", data.ToString("X2"));
+                                        description = special_commands[i].Substring(7).Replace("XX", data.ToString("X2"));
                                         // C1 changes the device table for all later frames. Data
                                         // 1-8 picks that table, and any other value picks table 0.
                                         // This only happens when the special table has a C1 line.
@@ -684,11 +684,11 @@ namespace TEST_DALI
                             valida=true;
 
                             // For example, 0x0A1C05 gives DEVICE 05, INSTTYPE 07 and DATA=005.
-                            n_bit = (val & 0x7E0000) >> 17;
+                            address = (val & 0x7E0000) >> 17;
                             instance = (val & 0x7C00) >> 10;
                             data = val & 0x3FF;
 
-                            str2 = "DEVICE..="+ n_bit.ToString("D2");
+                            str2 = "DEVICE..="+ address.ToString("D2");
                             str3 = "INSTTYPE=" + instance.ToString("D2");
                             str4 = "DATA=" + data.ToString("X3");
                         }
@@ -697,11 +697,11 @@ namespace TEST_DALI
                         {
                             valida=true;
 
-                            n_bit = (val & 0x7E0000) >> 17;
+                            address = (val & 0x7E0000) >> 17;
                             
                             data = val & 0x3FF;
 
-                            str2 =n_bit.ToString("D2");
+                            str2 =address.ToString("D2");
                             str4 = "DATA=" + data.ToString("X2");
 
                         }
@@ -711,28 +711,28 @@ namespace TEST_DALI
                             // group, 0-31.
                             valida=true;
 
-                            n_bit = (val & 0x3E0000) >> 17;
+                            address = (val & 0x3E0000) >> 17;
                             instance = (val & 0x7C00) >> 10;
                             data = val & 0x3FF;
 
-                            str2 = "DEVGROUP=" + n_bit.ToString("D2");
+                            str2 = "DEVGROUP=" + address.ToString("D2");
                             str3 = "INSTTYPE=" + instance.ToString("D2");
                             str4 = "DATA=" + data.ToString("X3");
 
                         }
                         else if (((val & 0xC18000) == 0x808000) && DALI2_EVENT.Checked)
                         {
-                            // Input event frame. Bits 17-21 select the device type passed to
+                            // Input event frame. Bits 17-21 are the instance type passed to
                             // prepara_stringa, not a group address.
                             valida=true;
 
-                            group = (val & 0x3E0000) >> 17;
+                            instance_type = (val & 0x3E0000) >> 17;
                             instance = (val & 0x7C00) >> 10;
                             evento = val & 0x3FF;                
                                      
                             // Copies of the fields that prepara_stringa fills in. The locals of
                             // the same names hide them, so this. is required.
-                            prepara_stringa(group, instance, evento);
+                            prepara_stringa(instance_type, instance, evento);
                             str2 = this.str2;
                             str3 = this.str3;
                             str4 = this.str4;
@@ -745,11 +745,11 @@ namespace TEST_DALI
                             valida=true;
 
 
-                            n_bit = (val & 0x3E0000) >> 17;
+                            address = (val & 0x3E0000) >> 17;
                             instance = (val & 0x7C00) >> 10;
                             data = val & 0x3FF;
 
-                            str2 = "INSTGRUP=" + n_bit.ToString("D2");
+                            str2 = "INSTGRUP=" + address.ToString("D2");
                             str3 = "INSTTYPE=" + instance.ToString("D2");
                             str4 = "DATA=" + data.ToString("X3");
 
@@ -761,15 +761,15 @@ namespace TEST_DALI
                             valida=true;
 
 
-                            n_bit = (val & 0x3E0000)>>17;
+                            address = (val & 0x3E0000)>>17;
                             instance = (val & 0x7C00)>>10;
                             data = val & 0x3FF;
                         }
                         else{}
 
-                        // Only branches that set valida produce a row. language is filled only by
+                        // Only branches that set valida produce a row. description is filled only by
                         // the DALI1 command lookups.
-                        if(valida) add_stringa(str_dali_ver,str2,str3,str4,language);
+                        if(valida) add_stringa(str_dali_ver,str2,str3,str4,description);
                     }
                         catch
                         {

@@ -58,12 +58,12 @@ namespace TEST_DALI
         /// </summary>
         public void mostra(byte[] diag_letta, int dim_Dev, int num_devices)
         {
-            int bytelue = 0;
+            int prossimo = 0;
             int i;
-            string messore = "";
-            string devtrc = "";
-            bool cava = true;
-            UInt32 indir = 0;
+            string messaggio = "";
+            string riga = "";
+            bool tutti_presenti = true;
+            UInt32 indirizzo = 0;
 
             // Reset first, so colours from a previous call never linger.
             for (i = 0; i < 64; i++)
@@ -85,11 +85,11 @@ namespace TEST_DALI
                 try
                 {
                     StreamReader file = new StreamReader("PRESENZE.TXT");
-                    bytelue = file.Peek();
-                    while (!(bytelue < 0))
+                    prossimo = file.Peek();
+                    while (!(prossimo < 0))
                     {
-                        devtrc = file.ReadLine();
-                        bytelue = file.Peek();
+                        riga = file.ReadLine();
+                        prossimo = file.Peek();
 
 
 
@@ -97,19 +97,19 @@ namespace TEST_DALI
                         // Each line must be a decimal address from 0 to 63. Any exception, such as
                         // one from an empty or non-numeric line, ends the loop at that line.
                         // Colours already set stay.
-                        indir = Convert.ToUInt32(devtrc);
-                        if (!((diag_letta[(dim_Dev * indir) + 0] == 0) && (diag_letta[(dim_Dev * indir) + 1] == 0)) || (diag_letta[(dim_Dev * indir) + 3] != 0))
+                        indirizzo = Convert.ToUInt32(riga);
+                        if (!((diag_letta[(dim_Dev * indirizzo) + 0] == 0) && (diag_letta[(dim_Dev * indirizzo) + 1] == 0)) || (diag_letta[(dim_Dev * indirizzo) + 3] != 0))
                         {
-                            messore = messore + devtrc + " ok" + Environment.NewLine;
-                            but_for_tests[(int)indir].BackColor = Color.Green;
-                            but_for_tests[(int)indir].ForeColor = Color.Black;
+                            messaggio = messaggio + riga + " ok" + Environment.NewLine;
+                            but_for_tests[(int)indirizzo].BackColor = Color.Green;
+                            but_for_tests[(int)indirizzo].ForeColor = Color.Black;
                         }
                         else
                         {
-                            cava = false;
-                            messore = messore + devtrc + " not found!!!" + Environment.NewLine;
-                            but_for_tests[(int)indir].BackColor = Color.Red;
-                            but_for_tests[(int)indir].ForeColor = Color.Black;
+                            tutti_presenti = false;
+                            messaggio = messaggio + riga + " not found!!!" + Environment.NewLine;
+                            but_for_tests[(int)indirizzo].BackColor = Color.Red;
+                            but_for_tests[(int)indirizzo].ForeColor = Color.Black;
                         }
                     }
                     file.Close();
@@ -122,14 +122,14 @@ namespace TEST_DALI
                 {
                     if (!((diag_letta[(dim_Dev * i) + 0] == 0) && (diag_letta[(dim_Dev * i) + 1] == 0)) || (diag_letta[(dim_Dev * i) + 3] != 0))
                     {
-                        messore = messore + devtrc + " ok" + Environment.NewLine;
+                        messaggio = messaggio + riga + " ok" + Environment.NewLine;
                         but_for_tests[i].BackColor = Color.Green;
                         but_for_tests[i].ForeColor = Color.Black;
                     }
                     else
                     {
-                        cava = false;
-                        messore = messore + devtrc + " not found!!!" + Environment.NewLine;
+                        tutti_presenti = false;
+                        messaggio = messaggio + riga + " not found!!!" + Environment.NewLine;
                         but_for_tests[i].BackColor = Color.Red;
                         but_for_tests[i].ForeColor = Color.Black;
                     }

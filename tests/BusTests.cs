@@ -128,7 +128,7 @@ namespace TEST_DALI.Tests
                 Control<TextBox>(box).Text = "0";
             Dali.Click(f, "button10_Click");
             Assert.Equal(values, boxes.Select(b => Control<TextBox>(b).Text));
-            Assert.Equal(new[] { "120", "150", "3", "5" }, Control<string[]>("straux").Skip(4).Take(4));
+            Assert.Equal(new[] { "120", "150", "3", "5" }, Control<string[]>("valori_ausiliari").Skip(4).Take(4));
         }
 
         [Fact]

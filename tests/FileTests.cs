@@ -70,20 +70,20 @@ namespace TEST_DALI.Tests
         {
             byte[] diag = Dali.Get<byte[]>(f, "diag_letta");
             byte[] scenes = Dali.Get<byte[]>(f, "scene_letta");
-            string[] straux = Dali.Get<string[]>(f, "straux");
+            string[] valori_ausiliari = Dali.Get<string[]>(f, "valori_ausiliari");
             diag[8 * 7 + 3] = 0x26;
             diag[1023] = 9;
             scenes[16 * 7 + 15] = 33;
-            straux[255] = "12";
+            valori_ausiliari[255] = "12";
             Dali.Call(f, "save_on_file");
             byte[] savedDiag = (byte[])diag.Clone(), savedScenes = (byte[])scenes.Clone();
-            string[] savedStraux = (string[])straux.Clone();
+            string[] saved = (string[])valori_ausiliari.Clone();
             Dali.Call(f, "populate_treeview_init_search");
-            straux[255] = "0";
+            valori_ausiliari[255] = "0";
             Dali.Call(f, "load_from_file", "NET.TXT");
             Assert.Equal(savedDiag, diag);
             Assert.Equal(savedScenes, scenes);
-            Assert.Equal(savedStraux, straux);
+            Assert.Equal(saved, valori_ausiliari);
             Assert.Equal("DEVICE7", Dali.Get<TreeView>(f, "DeviceView").Nodes[0].Nodes[0].Nodes[0].Text);
         }
     }

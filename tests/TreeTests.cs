@@ -76,8 +76,8 @@ namespace TEST_DALI.Tests
 
             Dali.Call(f, "show_device_data", "SCENE3");
             Assert.Equal("ACTIVATE SCENE 3", Text("button_scene"));
-            Assert.True(Dali.Get<CheckedListBox>(f, "scenes_event_mode").GetItemChecked(1));
-            Assert.False(Dali.Get<CheckedListBox>(f, "scenes_event_mode").GetItemChecked(0));
+            Assert.True(Dali.Get<CheckedListBox>(f, "devices_in_scene").GetItemChecked(1));
+            Assert.False(Dali.Get<CheckedListBox>(f, "devices_in_scene").GetItemChecked(0));
             Assert.True(Dali.Get<bool>(f, "broadcast"));
             Assert.Equal("BROADCAST", Text("label3"));
         }
