@@ -28,28 +28,28 @@ namespace TEST_DALI {
                 // Doubling the target and adding 1 sets the low bit, which marks the frame as a
                 // command rather than a level. For example, device 5 gives 11 and broadcast gives
                 // 255.
-                i = prepare_command_sci1((byte)3,(byte)0,(byte)0,(byte)0,(byte)(ad*2+1),(byte)cmd);
+                i = prepare_command_sci1(3,0,0,0,(byte)(ad*2+1),cmd);
                 }
             else if (Setup.radioSCI2.Checked){
-                i = prepare_command_sci2((byte)131,(byte)0,(byte)(ad*2+1),(byte)cmd);
+                i = prepare_command_sci2(131,0,(byte)(ad*2+1),cmd);
                 }
             else if (Setup.radioadfweb.Checked) {
                 // Gateway frame: seven fixed header bytes, a rolling counter, then the target with
                 // bit 7 set (ad + 128), the command and a trailing zero, for 11 bytes in all.
-                buff_dali[i++] = (byte)0;
-                buff_dali[i++] = (byte)16;
-                buff_dali[i++] = (byte)0;
-                buff_dali[i++] = (byte)0;
-                buff_dali[i++] = (byte)0;
-                buff_dali[i++] = (byte)2;
-                buff_dali[i++] = (byte)4;
+                buff_dali[i++] = 0;
+                buff_dali[i++] = 16;
+                buff_dali[i++] = 0;
+                buff_dali[i++] = 0;
+                buff_dali[i++] = 0;
+                buff_dali[i++] = 2;
+                buff_dali[i++] = 4;
                 // The counter is updated before it is copied, so every gateway frame carries a new
                 // value.
                 incre_update();
-                buff_dali[i++] = (byte)incre_;
+                buff_dali[i++] = incre_;
                 buff_dali[i++] = (byte)(ad + 128);
-                buff_dali[i++] = (byte)cmd;
-                buff_dali[i++] = (byte)0;
+                buff_dali[i++] = cmd;
+                buff_dali[i++] = 0;
             }
             // If no protocol radio button is checked, i stays 0 and a zero-length packet is sent.
             manda_pacchetto(i, true);
@@ -64,26 +64,26 @@ namespace TEST_DALI {
             int i = 0;
             if (Setup.radioSCI1.Checked)
             {
-                i = prepare_command_sci1((byte)3, (byte)0, (byte)0, (byte)0, (byte)address2, (byte)cmd);
+                i = prepare_command_sci1(3, 0, 0, 0, address2, cmd);
             }
             else if (Setup.radioSCI2.Checked)
             {
-                i = prepare_command_sci2((byte)132, (byte)address2, (byte)instance, (byte)cmd);
+                i = prepare_command_sci2(132, address2, instance, cmd);
             }
             else if (Setup.radioadfweb.Checked)
             {
-                buff_dali[i++] = (byte)0;
-                buff_dali[i++] = (byte)32;
-                buff_dali[i++] = (byte)0;
-                buff_dali[i++] = (byte)0;
-                buff_dali[i++] = (byte)0;
-                buff_dali[i++] = (byte)2;
-                buff_dali[i++] = (byte)4;
+                buff_dali[i++] = 0;
+                buff_dali[i++] = 32;
+                buff_dali[i++] = 0;
+                buff_dali[i++] = 0;
+                buff_dali[i++] = 0;
+                buff_dali[i++] = 2;
+                buff_dali[i++] = 4;
                 incre_update();
-                buff_dali[i++] = (byte)incre_;
-                buff_dali[i++] = (byte)address;
-                buff_dali[i++] = (byte)cmd;
-                buff_dali[i++] = (byte)instance;
+                buff_dali[i++] = incre_;
+                buff_dali[i++] = address;
+                buff_dali[i++] = cmd;
+                buff_dali[i++] = instance;
             }
             manda_pacchetto(i, true);
         }
@@ -112,7 +112,7 @@ namespace TEST_DALI {
             }
             if (broadcast)
             {
-                ad = (byte)127;
+                ad = 127;
             }
 
             write_command_2(ad, instance, cmd, (byte)(ad * 2 + 1));
@@ -239,26 +239,26 @@ namespace TEST_DALI {
                 ad = 127;
             if (Setup.radioadfweb.Checked)
             {
-                buff_dali[i++] = (byte)0;
-                buff_dali[i++] = (byte)16;
-                buff_dali[i++] = (byte)0;
-                buff_dali[i++] = (byte)0;
-                buff_dali[i++] = (byte)0;
-                buff_dali[i++] = (byte)2;
-                buff_dali[i++] = (byte)4;
+                buff_dali[i++] = 0;
+                buff_dali[i++] = 16;
+                buff_dali[i++] = 0;
+                buff_dali[i++] = 0;
+                buff_dali[i++] = 0;
+                buff_dali[i++] = 2;
+                buff_dali[i++] = 4;
                 incre_update();
-                buff_dali[i++] = (byte)incre_;
-                buff_dali[i++] = (byte)ad;
-                buff_dali[i++] = (byte)dat;
-                buff_dali[i++] = (byte)0;
+                buff_dali[i++] = incre_;
+                buff_dali[i++] = ad;
+                buff_dali[i++] = dat;
+                buff_dali[i++] = 0;
             }
             else if (Setup.radioSCI1.Checked)
             {
-                i = prepare_command_sci1((byte)3, (byte)0, (byte)0, (byte)0, (byte)(ad*2), (byte)dat);
+                i = prepare_command_sci1(3, 0, 0, 0, (byte)(ad*2), dat);
             }
             else if (Setup.radioSCI2.Checked)
             {
-                i = prepare_command_sci2((byte)131, (byte)0, (byte)(ad*2), (byte)dat);
+                i = prepare_command_sci2(131, 0, (byte)(ad*2), dat);
             }
 
             manda_pacchetto(i, true);
@@ -283,26 +283,26 @@ namespace TEST_DALI {
                 if (multicast)
                     buff_dali[i++] = (byte)(gruppo_selezionato + 65);
                 if (broadcast)
-                    buff_dali[i++] = (byte)81;
-                buff_dali[i++] = (byte)16;
-                buff_dali[i++] = (byte)0;
-                buff_dali[i++] = (byte)0;
-                buff_dali[i++] = (byte)0;
-                buff_dali[i++] = (byte)2;
-                buff_dali[i++] = (byte)4;
+                    buff_dali[i++] = 81;
+                buff_dali[i++] = 16;
+                buff_dali[i++] = 0;
+                buff_dali[i++] = 0;
+                buff_dali[i++] = 0;
+                buff_dali[i++] = 2;
+                buff_dali[i++] = 4;
                 incre_update();
-                buff_dali[i++] = (byte)incre_;
-                buff_dali[i++] = (byte)ad;
-                buff_dali[i++] = (byte)dat;
-                buff_dali[i++] = (byte)0;
+                buff_dali[i++] = incre_;
+                buff_dali[i++] = ad;
+                buff_dali[i++] = dat;
+                buff_dali[i++] = 0;
             }
             else if (Setup.radioSCI1.Checked)
             {
-                i = prepare_command_sci1((byte)3, (byte)0, (byte)0, (byte)0, (byte)(ad*2), (byte)dat);
+                i = prepare_command_sci1(3, 0, 0, 0, (byte)(ad*2), dat);
             }
             else if (Setup.radioSCI2.Checked)
             {
-                i = prepare_command_sci2((byte)131, (byte)0, (byte)(ad*2), (byte)dat);
+                i = prepare_command_sci2(131, 0, (byte)(ad*2), dat);
             }
             manda_pacchetto(i, true);
         }
@@ -312,7 +312,7 @@ namespace TEST_DALI {
         /// </summary>
         private void write_null_data()
         {
-            buff_dali[0] = (byte)(170);
+            buff_dali[0] = 170;
             manda_pacchetto(1,true);
         }
 
@@ -393,7 +393,7 @@ namespace TEST_DALI {
             if(device_sensori)
                  store_XX_DTR((byte)((System.Convert.ToUInt16(add_to_set.Text)<<1) + 1));
             else
-                write_command_2((byte)(96), (byte)(48),(byte)(System.Convert.ToUInt16(add_to_set.Text)),(byte)96);
+                write_command_2(96, 48,(byte)(System.Convert.ToUInt16(add_to_set.Text)),96);
             save_DTR_ADD();
         }
 
@@ -600,7 +600,7 @@ namespace TEST_DALI {
 
         private void button_scene_Click(object sender, EventArgs e)
         {
-            go_to_SCENE((byte)(scena_selezionata));
+            go_to_SCENE((byte)scena_selezionata);
         }
 
         /// <summary>
@@ -669,7 +669,7 @@ namespace TEST_DALI {
                     break;
                 }
             }
-            return (byte)i;
+            return i;
         }
 
     /// <summary>
@@ -696,10 +696,10 @@ namespace TEST_DALI {
             FileStream fs0 = null;
             try
             {
-            tmp[index++] = (int)0x68AA33EE;// magic number
+            tmp[index++] = 0x68AA33EE;// magic number
             tmp[index++] =  files2.Length;
             tmp[index++] =  files2.Length;
-            tmp[index++] = (int)0x68AA33EE;// magic number
+            tmp[index++] = 0x68AA33EE;// magic number
             foreach (string filename2 in files2)
             {
                 fs0 = new FileStream(filename2, FileMode.Open, FileAccess.Read);
@@ -1020,7 +1020,7 @@ namespace TEST_DALI {
             if (device_sensori)
                 store_XX_DTR(255);
             else
-                write_command_2((byte)(96), (byte)(48), (byte)255, (byte)96);
+                write_command_2(96, 48, 255, 96);
             save_DTR_ADD();
         }
 

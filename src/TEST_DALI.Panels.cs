@@ -236,7 +236,7 @@ namespace TEST_DALI
                     // 255 means the device is not in that scene and shows as OFF.
                     if(scene_letta[16*device_selezionato+i]!=255)
                     {
-                        combo_for_scenes[i].Text = Convert.ToByte(scene_letta[16 * device_selezionato + i]).ToString();
+                        combo_for_scenes[i].Text = scene_letta[16 * device_selezionato + i].ToString();
                     }
                     else
                     {
@@ -511,7 +511,7 @@ namespace TEST_DALI
                                 {
                                     if (scene_letta[16 * j + i] != 255)
                                     {
-                                        combo_for_scenes[i].Text = Convert.ToByte(scene_letta[16 * j + i]).ToString();
+                                        combo_for_scenes[i].Text = scene_letta[16 * j + i].ToString();
                                         qui = true;
                                     }
                                 }
@@ -872,7 +872,7 @@ namespace TEST_DALI
         private void button13_Click(object sender, System.EventArgs e)
         {
             // 0x8b is sent without a value, so no DTR write precedes it.
-            write_command_2((byte)sensor_selezionato, (byte)selected_instance, (byte)0x8b);
+            write_command_2((byte)sensor_selezionato, (byte)selected_instance, 0x8b);
             no_load();
         }
 
@@ -881,9 +881,9 @@ namespace TEST_DALI
             // 98 enables and 99 disables the instance. This goes out before parameters 100..102
             // (primary, group 1, group 2), whose boxes must hold decimal 0..255.
             if (check_instance_enabled.Checked)
-                write_command_2((byte)sensor_selezionato, (byte)selected_instance, (byte)98, (byte)sensor_selezionato);//setcommand [schede][instanza][98][7f] "SET INSTANCE ENABLE";
+                write_command_2((byte)sensor_selezionato, (byte)selected_instance, 98, (byte)sensor_selezionato);//setcommand [schede][instanza][98][7f] "SET INSTANCE ENABLE";
             else
-                write_command_2((byte)sensor_selezionato, (byte)selected_instance, (byte)99, (byte)sensor_selezionato);
+                write_command_2((byte)sensor_selezionato, (byte)selected_instance, 99, (byte)sensor_selezionato);
                 
             
             write_command_2_reg0((byte)sensor_selezionato, (byte)selected_instance, 100, Convert.ToByte(this.tgrpp.Text));
@@ -943,7 +943,7 @@ namespace TEST_DALI
                 if (but_for_instances[i].BackColor != Color.Azure)
                 {
                     but_for_instances[i].BackColor = Color.Azure;
-                    write_command_2((byte)sensor_selezionato, (byte)i, (byte)98, (byte)sensor_selezionato);//setcommand [schede][instanza][98][7f] "SET INSTANCE ENABLE";
+                    write_command_2((byte)sensor_selezionato, (byte)i, 98, (byte)sensor_selezionato);//setcommand [schede][instanza][98][7f] "SET INSTANCE ENABLE";
                     // instances[i] is overwritten from risultato only when trovato_ is set after
                     // the enable write.
                     if (trovato_) instances[i] = risultato;
@@ -951,7 +951,7 @@ namespace TEST_DALI
                 else
                 {
                     but_for_instances[i].BackColor = Color.Gray;//setcommand [schede][instanza][99][7f] "SET INSTANCE DISABLE";
-                    write_command_2((byte)sensor_selezionato, (byte)i, (byte)99, (byte)sensor_selezionato);
+                    write_command_2((byte)sensor_selezionato, (byte)i, 99, (byte)sensor_selezionato);
                 }
                    
                 trovato = false;
@@ -1438,7 +1438,7 @@ namespace TEST_DALI
 
           // selected_scene must be 0..15 because it is ORed into the low nibble; 16 would give
           // 0x10 again, which is scene 0.
-          write_command((byte)((byte)0x10 | selected_scene));
+          write_command((byte)(0x10 | selected_scene));
           
 
       }
@@ -1450,13 +1450,13 @@ namespace TEST_DALI
 
           // 0xB0 + n queries the level of scene n; with no reply, or 255 (not in the scene), the
           // combo shows OFF.
-          write_command((byte)((byte)0xb0 | selected_scene));
+          write_command((byte)(0xb0 | selected_scene));
 
 
           if (trovato_ && risultato != 255)
-              combo_for_scenes[(int)selected_scene].Text = risultato.ToString(); 
+              combo_for_scenes[selected_scene].Text = risultato.ToString(); 
            else
-              combo_for_scenes[(int)selected_scene].Text = "OFF"; 
+              combo_for_scenes[selected_scene].Text = "OFF"; 
           
       }
 

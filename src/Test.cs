@@ -68,7 +68,7 @@ namespace TEST_DALI
                 UdpClient server = null;
                 try
                 {
-                server = new UdpClient((int)port);
+                server = new UdpClient(port);
                 server.Connect(IPaddress, 0);
                 }
                 catch

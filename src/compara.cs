@@ -101,15 +101,15 @@ namespace TEST_DALI
                         if (!((diag_letta[(dim_Dev * indirizzo) + 0] == 0) && (diag_letta[(dim_Dev * indirizzo) + 1] == 0)) || (diag_letta[(dim_Dev * indirizzo) + 3] != 0))
                         {
                             messaggio = messaggio + riga + " ok" + Environment.NewLine;
-                            but_for_tests[(int)indirizzo].BackColor = Color.Green;
-                            but_for_tests[(int)indirizzo].ForeColor = Color.Black;
+                            but_for_tests[indirizzo].BackColor = Color.Green;
+                            but_for_tests[indirizzo].ForeColor = Color.Black;
                         }
                         else
                         {
                             tutti_presenti = false;
                             messaggio = messaggio + riga + " not found!!!" + Environment.NewLine;
-                            but_for_tests[(int)indirizzo].BackColor = Color.Red;
-                            but_for_tests[(int)indirizzo].ForeColor = Color.Black;
+                            but_for_tests[indirizzo].BackColor = Color.Red;
+                            but_for_tests[indirizzo].ForeColor = Color.Black;
                         }
                     }
                     file.Close();
