@@ -703,7 +703,6 @@ namespace TEST_DALI {
             foreach (string filename2 in files2)
             {
                 fs0 = new FileStream(filename2, FileMode.Open, FileAccess.Read);
-                BinaryReader br0 = new BinaryReader(fs0);
                 int size=(int)fs0.Length;
                 tmp[index++] = j;
                 tmp[index++] = 0;

@@ -23,11 +23,6 @@ namespace TEST_DALI
             // Fills the sensor panel from the sensor's diag_letta record. Sensor records follow
             // the 64 device records, so sensor n starts at dim_Dev * (n + 64).
             ushort letto_gruppi = 0;
-             string str_aux = "";
-             string str_aux2 = "" ;
-             string str_aux3 = "";
-             string str_aux4 = "";
-                    
              // Any exception here is swallowed, but Refresh, show_instance and no_load after the
              // catch still run.
              try

@@ -103,8 +103,7 @@ namespace TEST_DALI
 				if(indirizzo_ip == "255.255.255.255")
 				{
                     Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
-                    IPAddress test1 = IPAddress.Parse(indirizzo_ip);
-                    IPEndPoint sd1 = new IPEndPoint(test1, port); 
+                    IPEndPoint sd1 = new IPEndPoint(IPAddress.Parse(indirizzo_ip), port); 
                     socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Broadcast, 1);
                     socket.Bind(new IPEndPoint(IPAddress.Any, port));
                     socket.SendTo(sendBytes, 0, sendBytes.Length, SocketFlags.DontRoute, sd1);
@@ -657,11 +656,10 @@ namespace TEST_DALI
 		public void set_Date_and_time()
 		{
 			string comando;
-			DateTime test1 = DateTime.Now;
 
 			// The date text uses DateTime.ToString, so its format follows the PC's current culture
 			// settings.
-			comando = "SET=" + test1.ToString();
+			comando = "SET=" + DateTime.Now.ToString();
 
 			read_generico(comando, PORTA_AUX, 2000, true); 
 		}

@@ -60,9 +60,7 @@ namespace TEST_DALI
         {
             int prossimo = 0;
             int i;
-            string messaggio = "";
             string riga = "";
-            bool tutti_presenti = true;
             UInt32 indirizzo = 0;
 
             // Reset first, so colours from a previous call never linger.
@@ -100,14 +98,11 @@ namespace TEST_DALI
                         indirizzo = Convert.ToUInt32(riga);
                         if (!((diag_letta[(dim_Dev * indirizzo) + 0] == 0) && (diag_letta[(dim_Dev * indirizzo) + 1] == 0)) || (diag_letta[(dim_Dev * indirizzo) + 3] != 0))
                         {
-                            messaggio = messaggio + riga + " ok" + Environment.NewLine;
                             but_for_tests[indirizzo].BackColor = Color.Green;
                             but_for_tests[indirizzo].ForeColor = Color.Black;
                         }
                         else
                         {
-                            tutti_presenti = false;
-                            messaggio = messaggio + riga + " not found!!!" + Environment.NewLine;
                             but_for_tests[indirizzo].BackColor = Color.Red;
                             but_for_tests[indirizzo].ForeColor = Color.Black;
                         }
@@ -122,14 +117,11 @@ namespace TEST_DALI
                 {
                     if (!((diag_letta[(dim_Dev * i) + 0] == 0) && (diag_letta[(dim_Dev * i) + 1] == 0)) || (diag_letta[(dim_Dev * i) + 3] != 0))
                     {
-                        messaggio = messaggio + riga + " ok" + Environment.NewLine;
                         but_for_tests[i].BackColor = Color.Green;
                         but_for_tests[i].ForeColor = Color.Black;
                     }
                     else
                     {
-                        tutti_presenti = false;
-                        messaggio = messaggio + riga + " not found!!!" + Environment.NewLine;
                         but_for_tests[i].BackColor = Color.Red;
                         but_for_tests[i].ForeColor = Color.Black;
                     }
